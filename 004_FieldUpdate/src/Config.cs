@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using VBfunctions;
 using System.Data;
 using System.IO;
 

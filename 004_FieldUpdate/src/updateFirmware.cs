@@ -84,8 +84,7 @@ namespace FieldUpdate
                     statuslab.Text = "FAILED";
                     statuslab.ForeColor = Color.Red;
                     contimer.Enabled = false;
-                    // Failure closes the dialog 5 s later with Cancel. The success branch does not
-                    // enable closetimer.
+                    // Failure closes the dialog 5 s later with Cancel.
                     closetimer.Enabled = true;
                 }
             }
@@ -98,6 +97,8 @@ namespace FieldUpdate
                     statuslab.Text = "RESTARTING " + Config.sensorname.ToUpper();
                     statuslab.ForeColor = Color.Green;
                     contimer.Enabled = false;
+                    // Success closes the dialog with OK, and FirmUpdate then checks the sensor.
+                    closetimer.Enabled = true;
                 }
             }
         }

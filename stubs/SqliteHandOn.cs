@@ -1,0 +1,180 @@
+// Part of the database stand-ins (OleDb.cs for the Jet file, SqlServerCe.cs for the SQL Server Compact files):
+// both hand on to SQLite through Mono.Data.Sqlite. This holds what they share: the file named in a connection
+// string, the translation of the few Jet and SQL CE forms SQLite lacks (Jet now(), UPDATE ... INNER JOIN ... SET,
+// TOP (n)), and the binding of the project's parameters. The project's SQL itself stays as written.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace DataStandIn
+{
+    internal class HandOnParameter
+    {
+        public string ParameterName;
+        public object Value;
+    }
+
+    internal static class SqliteHandOn
+    {
+        /// <summary>
+        /// The file named by "Data Source=" in a connection string, with |DataDirectory| as the exe's folder.
+        /// </summary>
+        public static string DataSource(string connectionString)
+        {
+            foreach (string part in (connectionString ?? "").Split(';'))
+            {
+                int eq = part.IndexOf('=');
+                if (eq > 0 && part.Substring(0, eq).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase))
+                {
+                    string path = part.Substring(eq + 1).Trim();
+                    path = path.Replace("|DataDirectory|", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+                    if (Path.DirectorySeparatorChar == '/')
+                    {
+                        path = path.Replace('\\', '/');
+                    }
+                    return path;
+                }
+            }
+            return "";
+        }
+
+        public static SqliteConnection Open(string connectionString)
+        {
+            string path = DataSource(connectionString);
+            if (path == "" || !File.Exists(path))
+            {
+                throw new FileNotFoundException("The database file was not found.", path);
+            }
+            SqliteConnection conn = new SqliteConnection("Data Source=" + path + ";Version=3;");
+            conn.Open();
+            using (SqliteCommand pragma = new SqliteCommand("PRAGMA busy_timeout = 5000", conn))
+            {
+                pragma.ExecuteNonQuery();
+            }
+            return conn;
+        }
+
+        private static readonly Regex top = new Regex(@"^\s*select\s+top\s*\(?\s*(\d+)\s*\)?\s+", RegexOptions.IgnoreCase);
+        private static readonly Regex joinUpdate = new Regex(@"^\s*update\s+(\w+)\s+inner\s+join\s+(\w+)\s+on\s+(.+?)\s+set\s+(.+?)\s+where\s+(.+)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex now = new Regex(@"\bnow\(\)", RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// Rewrites the Jet and SQL CE forms that SQLite does not know; any other SQL passes unchanged.
+        /// </summary>
+        public static string Translate(string sql)
+        {
+            sql = now.Replace(sql, "datetime('now','localtime')");
+            Match m = top.Match(sql);
+            if (m.Success)
+            {
+                sql = "select " + sql.Substring(m.Length).TrimEnd().TrimEnd(';') + " limit " + m.Groups[1].Value;
+            }
+            m = joinUpdate.Match(sql);
+            if (m.Success)
+            {
+                string a = m.Groups[1].Value, b = m.Groups[2].Value;
+                string sets = m.Groups[4].Value;
+                // The table whose columns are set is the target; the other joins in through FROM.
+                string target = Regex.IsMatch(sets, @"^\s*" + a + @"\.", RegexOptions.IgnoreCase) ? a : b;
+                string other = target == a ? b : a;
+                sets = Regex.Replace(sets, @"(^|,)\s*" + target + @"\.(\w+)\s*=", "$1 $2 =", RegexOptions.IgnoreCase);
+                sql = "UPDATE " + target + " SET " + sets + " FROM " + other + " WHERE (" + m.Groups[3].Value + ") AND (" + m.Groups[5].Value + ")";
+            }
+            return sql;
+        }
+
+        /// <summary>
+        /// Makes the SQLite command. Positional binding (OleDb) gives each ? or @name in the SQL the next parameter
+        /// in order, as Jet does; named binding (SQL CE) matches @name to the parameter of that name.
+        /// </summary>
+        public static SqliteCommand Command(string sql, SqliteConnection conn, IList<HandOnParameter> parameters, bool positional)
+        {
+            sql = Translate(sql);
+            SqliteCommand cmd = new SqliteCommand();
+            cmd.Connection = conn;
+            if (!positional || parameters.Count == 0)
+            {
+                foreach (HandOnParameter p in parameters)
+                {
+                    string name = p.ParameterName.StartsWith("@") ? p.ParameterName : "@" + p.ParameterName;
+                    cmd.Parameters.Add(new SqliteParameter(name, Value(p.Value)));
+                }
+                cmd.CommandText = sql;
+                return cmd;
+            }
+            StringBuilder sb = new StringBuilder();
+            int next = 0;
+            for (int i = 0; i < sql.Length; i++)
+            {
+                char c = sql[i];
+                if (c == '\'')
+                {
+                    int end = sql.IndexOf('\'', i + 1);
+                    while (end >= 0 && end + 1 < sql.Length && sql[end + 1] == '\'')
+                    {
+                        end = sql.IndexOf('\'', end + 2);
+                    }
+                    if (end < 0)
+                    {
+                        end = sql.Length - 1;
+                    }
+                    sb.Append(sql, i, end - i + 1);
+                    i = end;
+                }
+                else if (c == '?' || (c == '@' && i + 1 < sql.Length && (char.IsLetter(sql[i + 1]) || sql[i + 1] == '_')))
+                {
+                    if (c == '@')
+                    {
+                        while (i + 1 < sql.Length && (char.IsLetterOrDigit(sql[i + 1]) || sql[i + 1] == '_'))
+                        {
+                            i++;
+                        }
+                    }
+                    string name = "@p" + next;
+                    sb.Append(name);
+                    cmd.Parameters.Add(new SqliteParameter(name, next < parameters.Count ? Value(parameters[next].Value) : DBNull.Value));
+                    next++;
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            cmd.CommandText = sb.ToString();
+            return cmd;
+        }
+
+        private static object Value(object v)
+        {
+            if (v is bool)
+            {
+                return (bool)v ? 1 : 0;
+            }
+            if (v is DateTime)
+            {
+                return ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss");
+            }
+            return v ?? DBNull.Value;
+        }
+
+        public static void Fill(SqliteCommand cmd, DataSet ds)
+        {
+            using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
+            {
+                da.Fill(ds);
+            }
+        }
+
+        public static void Fill(SqliteCommand cmd, DataTable dt)
+        {
+            using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
+            {
+                da.Fill(dt);
+            }
+        }
+    }
+}
