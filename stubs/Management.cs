@@ -1,7 +1,8 @@
 // Stand-in for System.Management (WMI), compiled as source into 002_WiFiTH and 004_FieldUpdate: Mono's
 // ManagementObjectSearcher.Get() throws NotImplementedException. It answers the one query the programs make,
 // "select * from Win32_SerialPort", from this machine's serial devices: the entries of /dev/serial/by-id, or of the
-// folder named by the environment variable WIFI_SERIAL_DIR. Each Name is "<entry name> (<device path>)".
+// folder named by the environment variable WIFI_SERIAL_DIR. Each Name is "<entry name> (<device path>)". Any other
+// query (the network adapters of globalclass.getNetworkInfo) finds nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -31,7 +32,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>
     {
         private readonly List<ManagementObject> items;
 
@@ -42,15 +43,45 @@ namespace System.Management
 
         public int Count { get { return items.Count; } }
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<ManagementObject> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
         {
             return items.GetEnumerator();
         }
     }
 
+    public class ManagementScope
+    {
+        public ManagementScope(string path)
+        {
+        }
+
+        public void Connect()
+        {
+        }
+    }
+
+    public class ObjectQuery
+    {
+        public ObjectQuery(string query)
+        {
+            QueryString = query;
+        }
+
+        public string QueryString { get; private set; }
+    }
+
     public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
+
+        public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query) : this(query.QueryString)
+        {
+        }
 
         public ManagementObjectSearcher(string queryString)
         {

@@ -150,7 +150,7 @@ namespace System.Data.OleDb
                 using (SqliteCommand cmd = Make())
                 {
                     object o = cmd.ExecuteScalar();
-                    return o ?? DBNull.Value;
+                    return SqliteHandOn.Value32(o ?? DBNull.Value);
                 }
             }
         }

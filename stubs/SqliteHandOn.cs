@@ -161,19 +161,61 @@ namespace DataStandIn
             return v ?? DBNull.Value;
         }
 
+        /// <summary>
+        /// Neither Jet nor SQL CE has 64-bit integers in the columns the code reads (AutoNumber, Long,
+        /// count(*) are 32-bit), so SQLite's integers come back as Int32 where they fit.
+        /// </summary>
+        public static object Value32(object v)
+        {
+            if (v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue)
+            {
+                return (int)(long)v;
+            }
+            return v;
+        }
+
         public static void Fill(SqliteCommand cmd, DataSet ds)
         {
-            using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
-            {
-                da.Fill(ds);
-            }
+            DataTable table = new DataTable(ds.Tables.Count == 0 ? "Table" : "Table" + ds.Tables.Count);
+            Fill(cmd, table);
+            ds.Tables.Add(table);
         }
 
         public static void Fill(SqliteCommand cmd, DataTable dt)
         {
-            using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
+            using (SqliteDataReader rd = cmd.ExecuteReader())
             {
-                da.Fill(dt);
+                int[] map = new int[rd.FieldCount];
+                for (int i = 0; i < rd.FieldCount; i++)
+                {
+                    string name = rd.GetName(i);
+                    if (!dt.Columns.Contains(name))
+                    {
+                        Type t = rd.GetFieldType(i);
+                        dt.Columns.Add(name, t == typeof(long) ? typeof(int) : t);
+                    }
+                    map[i] = dt.Columns.IndexOf(name);
+                }
+                while (rd.Read())
+                {
+                    DataRow row = dt.NewRow();
+                    for (int i = 0; i < rd.FieldCount; i++)
+                    {
+                        object v = Value32(rd.GetValue(i));
+                        if (v != DBNull.Value && dt.Columns[map[i]].DataType != v.GetType())
+                        {
+                            try
+                            {
+                                v = Convert.ChangeType(v, dt.Columns[map[i]].DataType, System.Globalization.CultureInfo.InvariantCulture);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        row[map[i]] = v;
+                    }
+                    dt.Rows.Add(row);
+                }
             }
         }
     }

@@ -74,7 +74,7 @@ class Logger:
 def main():
     p = argparse.ArgumentParser()
     p.add_argument('--dir', default='/tmp/wifith-serial')
-    p.add_argument('--name', default='usb-WiFi-TH_Logger-if00')
+    p.add_argument('--name', default='usb-STMicroelectronics_WiFi-TH_Logger-if00')
     p.add_argument('--fw', default='2.01')
     p.add_argument('--model', default='0102')
     p.add_argument('--mac', default='00.1E.C0.11.22.33')

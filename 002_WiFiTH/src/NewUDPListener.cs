@@ -118,7 +118,7 @@ namespace WiFi_TH
         private byte[] receivedBytes = new byte[1400];
         System.Net.IPEndPoint ipeSender = new System.Net.IPEndPoint(System.Net.IPAddress.Any, 8010);
         System.Net.EndPoint epSender;
-        System.Net.Sockets.Socket serverSocket;
+        Socket serverSocket;
 
         bool restartUDP = false;
         bool closing = false;
@@ -449,7 +449,14 @@ namespace WiFi_TH
 
                     byte[] inValue = new byte[] { 0 };
                     byte[] outValue = new byte[] { 0 }; //initialize to 0
-                    serverSocket.IOControl(unchecked((int)0x9800000C), inValue, outValue);
+                    // SIO_UDP_CONNRESET exists on Windows only; elsewhere the socket works without it.
+                    try
+                    {
+                        serverSocket.IOControl(unchecked((int)0x9800000C), inValue, outValue);
+                    }
+                    catch (SocketException)
+                    {
+                    }
 
                     serverSocket.Bind(ipeLocal);
                     epSender = (System.Net.EndPoint)ipeSender;
@@ -3697,7 +3704,14 @@ namespace WiFi_TH
 
                         byte[] inValue = new byte[] { 0 };
                         byte[] outValue = new byte[] { 0 }; //initialize to 0
-                        serverSocket.IOControl(unchecked((int)0x9800000C), inValue, outValue);
+                        // SIO_UDP_CONNRESET exists on Windows only; elsewhere the socket works without it.
+                        try
+                        {
+                            serverSocket.IOControl(unchecked((int)0x9800000C), inValue, outValue);
+                        }
+                        catch (SocketException)
+                        {
+                        }
 
                         serverSocket.Bind(ipeLocal);
                         epSender = (System.Net.EndPoint)ipeSender;

@@ -15,7 +15,6 @@ namespace WiFi_TH
 	using Microsoft.Win32;
 	using System.Data.OleDb;
 	using System.Data.SqlServerCe;
-	using UpdateChecker;
 	using System.Management;
 
     public partial class sensorlist : Form

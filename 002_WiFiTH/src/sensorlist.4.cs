@@ -11,8 +11,6 @@ namespace WiFi_TH
 {
     public partial class sensorlist : Form
     {
-        int norows;
-        public static int[] selectsensor;
         public static bool gotdata;
         /// <summary>
         /// Toggle selection of all sensors, updating each row's radio image and panel colour.

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Web.Services;
-using AlphaGradientPanel;
 using System.Data.SqlServerCe;
 using CustomControls;
 using System.Data.OleDb;

@@ -34,6 +34,10 @@ namespace WiFi_TH {
         private int MsgNumber;
         private int rowno;
         private int norows;
+        /// <summary>
+        /// Set while the list is being rebuilt or left for the graph.
+        /// </summary>
+        private bool stopped;
 
         private Color gr = Config.getColour();
         private Color or = Color.Orange;
