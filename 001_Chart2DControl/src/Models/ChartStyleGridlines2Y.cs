@@ -1002,6 +1002,7 @@ namespace Chart2DControl.Models
             {
                 // Draw y tick markings
                 m_dy = index * m_yTick;
+                m_pt = NormalizePoint(new Point(Xmin, m_dy));
                 if (IsBitmap)
                 {
                     // Add gridlines
@@ -1015,7 +1016,6 @@ namespace Chart2DControl.Models
                         m_gridline.Y2 = NormalizePoint(new Point(Xmax, m_dy)).Y;
                         ChartCanvas.Children.Add(m_gridline);
                     }
-                    m_pt = NormalizePoint(new Point(Xmin, m_dy));
                     Line newLine = new Line();
                     newLine.Stroke = Brushes.Black;
                     newLine.X1 = m_pt.X;
@@ -1051,13 +1051,13 @@ namespace Chart2DControl.Models
 
             for (long index = m_y2Start; index <= m_y2End; index++)
             {
+                // Draw y tick markings
+                m_dy = index * m_y2Tick;
+                // The ticks run inward from the right edge of the plot and are scaled by the
+                // second-axis mapping.
+                m_pt = NormalizePoint2Y(new Point(Xmax, m_dy));
                 if (IsBitmap)
                 {
-                    // Draw y tick markings
-                    m_dy = index * m_y2Tick;
-                    // The ticks run inward from the right edge of the plot and are scaled by the
-                    // second-axis mapping.
-                    m_pt = NormalizePoint2Y(new Point(Xmax, m_dy));
                     Line newLine = new Line();
                     newLine.Stroke = Brushes.Black;
                     newLine.X1 = m_pt.X;

@@ -1221,21 +1221,21 @@ namespace Chart2DControl.Models
                 // Properties.Add throws when the key is already present, so the catch branch
                 // overwrites the existing entries instead. After this, each key holds this call's
                 // value.
-                Application.Current.Properties.Add(306, m_frequency);
-                Application.Current.Properties.Add(307, m_startTime);
-                Application.Current.Properties.Add(308, m_cs2Y.Xmin);
-                Application.Current.Properties.Add(309, m_cs2Y.Xmax);
-                Application.Current.Properties.Add(310, "newdata");
-                Application.Current.Properties.Add(318, m_zoomCount);
+                Application.Current.Properties.Add("Period", m_frequency);
+                Application.Current.Properties.Add("StartDateTime", m_startTime);
+                Application.Current.Properties.Add("StartDate", m_cs2Y.Xmin);
+                Application.Current.Properties.Add("EndDate", m_cs2Y.Xmax);
+                Application.Current.Properties.Add("SetDataGrid", "newdata");
+                Application.Current.Properties.Add("ZoomCount", m_zoomCount);
             }
             catch
             {
-                Application.Current.Properties[306] = m_frequency;
-                Application.Current.Properties[307] = m_startTime;
-                Application.Current.Properties[308] = m_cs2Y.Xmin;
-                Application.Current.Properties[309] = m_cs2Y.Xmax;
-                Application.Current.Properties[310] = "newdata";
-                Application.Current.Properties[318] = m_zoomCount;
+                Application.Current.Properties["Period"] = m_frequency;
+                Application.Current.Properties["StartDateTime"] = m_startTime;
+                Application.Current.Properties["StartDate"] = m_cs2Y.Xmin;
+                Application.Current.Properties["EndDate"] = m_cs2Y.Xmax;
+                Application.Current.Properties["SetDataGrid"] = "newdata";
+                Application.Current.Properties["ZoomCount"] = m_zoomCount;
             }
 
             DrawingContext dc;
@@ -1371,7 +1371,7 @@ namespace Chart2DControl.Models
                 finally
                 {
                     if(dc!=null)
-                        dc.Dispose();
+                        dc.Close();
                 }
             }
         }

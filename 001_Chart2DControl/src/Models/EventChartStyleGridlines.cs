@@ -15,7 +15,7 @@ namespace Chart2DControl.Models
         /// </summary>
         protected override void CreateYAxisTickMarks()
         {
-            if (IsXGrid)
+            if (IsYGrid)
             {
                 // TEMPSOG event logs keep the standard numeric Y axis.
                 if (DataCollection.LogEventType == LogEventType.TEMPSOG)

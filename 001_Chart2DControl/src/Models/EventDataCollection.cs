@@ -11,7 +11,6 @@ using System.Windows.Shapes;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using Lansano.Common;
 using Lansano.Library.Component;
 using LogEventType = Lansano.Library.Component.LogFile.LogEventType;
 
@@ -505,22 +504,22 @@ namespace Chart2DControl.Models
                 // failure are overwritten in the catch with the same values.
                 try
                 {
-                    Application.Current.Properties.Add("Frequency", m_frequency);
-                    Application.Current.Properties.Add("startDate", m_startTime);
-                    Application.Current.Properties.Add("startPosition", m_cs2Y.Xmin);
-                    Application.Current.Properties.Add("endPosition", m_cs2Y.Xmax);
-                    Application.Current.Properties.Add("newdata", "newdata");
+                    Application.Current.Properties.Add("Period", m_frequency);
+                    Application.Current.Properties.Add("StartDateTime", m_startTime);
+                    Application.Current.Properties.Add("StartDate", m_cs2Y.Xmin);
+                    Application.Current.Properties.Add("EndDate", m_cs2Y.Xmax);
+                    Application.Current.Properties.Add("SetDataGrid", "newdata");
                     // This publishes the number of drawn rising or falling edges plus one. The
                     // console line below prints the count without the added one.
                     Application.Current.Properties.Add("RisingCount", m_visualCount + 1);
                 }
                 catch
                 {
-                    Application.Current.Properties["Frequency"] = m_frequency;
-                    Application.Current.Properties["startDate"] = m_startTime;
-                    Application.Current.Properties["startPosition"] = m_cs2Y.Xmin;
-                    Application.Current.Properties["endPosition"] = m_cs2Y.Xmax;
-                    Application.Current.Properties["newdata"] = "newdata";
+                    Application.Current.Properties["Period"] = m_frequency;
+                    Application.Current.Properties["StartDateTime"] = m_startTime;
+                    Application.Current.Properties["StartDate"] = m_cs2Y.Xmin;
+                    Application.Current.Properties["EndDate"] = m_cs2Y.Xmax;
+                    Application.Current.Properties["SetDataGrid"] = "newdata";
                     Application.Current.Properties["RisingCount"] = m_visualCount + 1;
                 }
                 System.Console.WriteLine("Rising count = " + m_visualCount);

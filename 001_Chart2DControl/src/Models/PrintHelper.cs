@@ -7,10 +7,9 @@ using System.Windows.Annotations.Storage;
 using System.Windows.Annotations;
 using System.Windows.Threading;
 
-using EditingCommands = System.Windows.Controls.EditingCommands;
+using EditingCommands = System.Windows.Documents.EditingCommands;
 
 using System.Windows.Ink;
-using ErrorLog;
 
 namespace Chart2DControl.Models
 {

@@ -79,7 +79,7 @@ namespace Chart2DControl.Models
         private PageMediaSizeName m_pageSizeName = PageMediaSizeName.Unknown;
         private PageOrientation m_pageOrientation = PageOrientation.Unknown;
         private Boolean m_isZoom = false;
-        private ZoomRestoreEntry m_zoom = null;
+        private ZoomRestoreEntry m_zoom = new ZoomRestoreEntry();
         /// <summary>
         /// Only one tick handler is attached per timer instance. A new instance is created on each
         /// run, so an earlier timer that was not stopped can still fire.
@@ -1212,6 +1212,7 @@ namespace Chart2DControl.Models
                 }
 
                 ChartControl.AddDataSeries(ds);
+                additionalBrushes++;
             }
         }
         //Method that adds the Y1 alarm details

@@ -5,7 +5,6 @@ using System.Windows.Annotations;
 using System.Windows.Annotations.Storage;
 using System.Windows.Ink;
 using System.Printing;
-using ErrorLog;
 using Chart2DControl.Models;
 
 namespace Chart2DControl.ViewModels
@@ -23,7 +22,7 @@ namespace Chart2DControl.ViewModels
         protected override void OnPrintCommand()
         {
             // Base isn't called, so only this flag is set and nothing prints.
-            Application.Current.Properties[377] = 1;
+            Application.Current.Properties[Chart2DControl.Models.AppArguments.app_printPreviewIsClosed] = 1;
         }
     }
 }

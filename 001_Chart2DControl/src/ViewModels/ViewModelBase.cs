@@ -20,7 +20,7 @@ namespace Chart2DControl.ViewModels
 
         public ViewModelBase()
         {
-
+            this.ErrorLog = new Lansano.Library.Component.ErrorLog.ErrorLog();
         }
 
         /// <summary>

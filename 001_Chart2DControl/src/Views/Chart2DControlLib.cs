@@ -200,6 +200,10 @@ namespace Chart2DControl.Views
         m_vm.DrawingSurface = this.drawingSurface;
         m_vm.LegendPanel = this.legendPanel;
         m_vm.ResultsPanel = this.resultsPanel;
+        m_vm.TitleBlock = this.tbTitle;
+        m_vm.XLabelBlock = this.tbXLabel;
+        m_vm.YLabelBlock = this.tbYLabel;
+        m_vm.Y2LabelBlock = this.tbY2Label;
       }
     }
 
@@ -646,8 +650,8 @@ namespace Chart2DControl.Views
       // GridlinePattern is the only styling value handled here that goes to ChartStyle rather than
       // to a XAML element or the legend.
       if (e.Property == GridlinePatternProperty) vm.ChartStyle.GridlinePattern = (ChartStyleGridlines2Y.GridlinePatternEnum)e.NewValue;
-      else if (e.Property == IsEventLoggerProperty) chart.IsEventLogger = (Boolean)e.NewValue;
-      else if (e.Property == GridlineColorProperty) chart.GridlineColor = (Brush)e.NewValue;
+      else if (e.Property == IsEventLoggerProperty) vm.DataCollection.IsEventLogger = (Boolean)e.NewValue;
+      else if (e.Property == GridlineColorProperty) vm.ChartStyle.GridlineColor = (Brush)e.NewValue;
       else if (e.Property == TitleProperty) vm.ChartStyle.Title = (string)e.NewValue;
       else if (e.Property == IsLegendProperty) vm.Legend.IsLegend = (Boolean)e.NewValue;
       else if (e.Property == IsShowCheckBoxesProperty) vm.Legend.IsShowCheckBoxes = (Boolean)e.NewValue;

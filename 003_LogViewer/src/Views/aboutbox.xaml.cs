@@ -8,9 +8,7 @@ using System.IO;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using System.Diagnostics;
-using LogViewer.viewModels;
 
-using Utils;
 
 
 namespace LogViewer.Views
