@@ -57,7 +57,7 @@ namespace Chart2DControl.Models
     /// </summary>
     public static class EnumConfigKeys
     {
-        public const string SubTestType = "eventtype";
+        public const string SubTestType = "StatisticMod";
         public const string StatePercentage = "StatePercentage";
     }
 

@@ -18,7 +18,7 @@ using Lansano.Library.Component.ErrorLog;
 using Chart2DControl.Models;
 using LogViewer.Commands;
 using LogViewer.Views;
-using LogViewer.ViewModel;
+using Chart2DControl.ViewModels;
 using Lansano; 
 
 namespace LogViewer.Models

@@ -1895,6 +1895,20 @@ namespace LogViewer.Views
             return child;
         }
 
+        /// <summary>
+        /// Only the Comments column can be edited; the row counter and the filter seconds are
+        /// hidden.
+        /// </summary>
+        private void dataTable_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
+        {
+            if (e.PropertyName == "rowid" || e.PropertyName == "filter")
+            {
+                e.Cancel = true;
+                return;
+            }
+            e.Column.IsReadOnly = e.PropertyName != "Comments";
+        }
+
         private void dataTable_LoadingRow(object sender, Microsoft.Windows.Controls.DataGridRowEventArgs e)
         {
             
@@ -2456,7 +2470,7 @@ namespace LogViewer.Views
             if (SaveImage(filename, mainBorder))
             {
                 //show the print preview window to generate the image to print to
-                mvm.printPreviewCommand.Execute(null);
+                mvm.PrintPreviewCommand.Execute(null);
                 return filename;
             }
             else
