@@ -21,7 +21,8 @@ namespace DataStandIn
     internal static class SqliteHandOn
     {
         /// <summary>
-        /// The file named by "Data Source=" in a connection string, with |DataDirectory| as the exe's folder.
+        /// The file named by "Data Source=" in a connection string, with |DataDirectory| as the application
+        /// domain's DataDirectory, or the exe's folder when none is set.
         /// </summary>
         public static string DataSource(string connectionString)
         {
@@ -31,7 +32,8 @@ namespace DataStandIn
                 if (eq > 0 && part.Substring(0, eq).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase))
                 {
                     string path = part.Substring(eq + 1).Trim();
-                    path = path.Replace("|DataDirectory|", AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
+                    string dataDirectory = AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory;
+                    path = path.Replace("|DataDirectory|", dataDirectory.TrimEnd('/', '\\'));
                     if (Path.DirectorySeparatorChar == '/')
                     {
                         path = path.Replace('\\', '/');

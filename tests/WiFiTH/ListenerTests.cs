@@ -1,0 +1,156 @@
+extern alias WiFiTHExe;
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using W = WiFiTHExe::WiFi_TH;
+
+namespace Tests.WiFiTH
+{
+    /// <summary>
+    /// A logger's readings reaching the program: the UDP listener (port 8010) and the TCP listener
+    /// (port 10080, whose workers hand the packets to the UDP listener's processing).
+    /// </summary>
+    public class ListenerTests : IDisposable
+    {
+        static readonly byte[] mac = { 0x00, 0x1E, 0xC0, 0x11, 0x22, 0x33 };
+        readonly string db;
+        readonly string sdf;
+
+        public ListenerTests()
+        {
+            db = Repo.MakeDb("002_WiFiTH/src/corewifidata.sql", Path.Combine(Repo.TempDir(), "corewifidata.bdf"));
+            Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,oldsampleperiod,nosamples,tempunit,updated,listenerbusy,tempmaxalarm,tempminalarm,humidmaxalarm,humidminalarm,tempmax,tempmin,humidmax,humidmin,tempalarmhold,humidalarmhold,maxsamplestart,dateadded,adaptorname) "
+                + "VALUES (1,1,1,'00.1E.C0.11.22.33','Cold Room','EL-WiFi-TH','3.1',60,60,1,1,0,0,1,1,1,1,8,2,80,20,0,0,0,'2026-12-01 10:00:00','')");
+            W.databits data = new W.databits();
+            Assert.True(data.dataconnect(db, true));
+            data.populateConfig();
+            AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
+            Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
+            // The start's upgrade of the template, as outerwin_Load runs it.
+            Assert.True(W.sqlBits.updateblData());
+            sdf = Path.Combine(Application.StartupPath, "Sensor_00-1E-C0-11-22-33.sdf");
+            File.Delete(sdf);
+            W.sqlBits.sqlconns.Clear();
+        }
+
+        public void Dispose()
+        {
+            W.sqlBits.sqlconns.Clear();
+            W.globalclass.dbconn.Close();
+            File.Delete(sdf);
+            File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
+        }
+
+        /// <summary>
+        /// A TH data message: two samples of (°C x 10, %rh) from sample number start.
+        /// </summary>
+        static byte[] Packet(byte[] source, uint start)
+        {
+            byte[] p = new byte[52];
+            p[0] = (byte)'C'; p[1] = (byte)'T'; p[2] = 1; p[3] = 2;
+            source.CopyTo(p, 4);
+            p[10] = 1; p[11] = 7;
+            BitConverter.GetBytes((uint)((1 << 1) | (10 << 3) | (1 << 13))).CopyTo(p, 12);
+            Encoding.ASCII.GetBytes("Cold Room").CopyTo(p, 16);
+            BitConverter.GetBytes((ushort)60).CopyTo(p, 28);
+            p[30] = 200;
+            BitConverter.GetBytes(start).CopyTo(p, 32);
+            BitConverter.GetBytes((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds - 120).CopyTo(p, 36);
+            BitConverter.GetBytes((ushort)2).CopyTo(p, 40);
+            BitConverter.GetBytes((short)215).CopyTo(p, 44); p[46] = 45;
+            BitConverter.GetBytes((short)220).CopyTo(p, 48); p[50] = 46;
+            return p;
+        }
+
+        /// <summary>
+        /// Waits for an answer while the forms' messages are pumped; null when none comes.
+        /// </summary>
+        static byte[] Answer(Func<byte[]> read)
+        {
+            DateTime until = DateTime.Now.AddSeconds(8);
+            while (DateTime.Now < until)
+            {
+                Application.DoEvents();
+                byte[] r = read();
+                if (r != null)
+                    return r;
+                System.Threading.Thread.Sleep(20);
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Udp_StoresSamplesAndAcksKnownLoggersOnly()
+        {
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            try
+            {
+                using (UdpClient logger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    logger.Send(Packet(mac, 0), 52, new IPEndPoint(IPAddress.Loopback, 8010));
+                    byte[] ack = Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null);
+                    Assert.NotNull(ack);
+                    Assert.Equal(24, ack.Length);
+                    Assert.Equal(mac, new ArraySegment<byte>(ack, 4, 6));
+
+                    Assert.Equal(2L, Repo.Scalar(sdf, "select count(*) from readings"));
+                    Assert.Equal(21.5, Convert.ToDouble(Repo.Scalar(sdf, "select reading1 from readings order by readingid limit 1")));
+                    Assert.Equal("real", Repo.Scalar(sdf, "select typeof(reading1) from readings limit 1"));
+                    Assert.Equal(46.0, Convert.ToDouble(Repo.Scalar(sdf, "select reading2 from readings order by readingid desc limit 1")));
+                    Assert.Equal(22.0, Convert.ToDouble(Repo.Scalar(db, "select temperature from sensors")));
+
+                    // An unknown logger is dropped without an answer.
+                    logger.Send(Packet(new byte[] { 0, 0x1E, 0xC0, 9, 9, 9 }, 0), 52, new IPEndPoint(IPAddress.Loopback, 8010));
+                    Assert.Null(Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null));
+                }
+            }
+            finally
+            {
+                udp.Close();
+            }
+        }
+
+        [Fact]
+        public void Tcp_HandsPacketsToTheListenerAndAnswersOnTheConnection()
+        {
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            W.newTCPlistener tcp = new W.newTCPlistener(null);
+            tcp.Show();
+            try
+            {
+                using (TcpClient logger = new TcpClient())
+                {
+                    logger.Connect(IPAddress.Loopback, 10080);
+                    NetworkStream stream = logger.GetStream();
+                    stream.Write(Packet(mac, 0), 0, 52);
+                    byte[] buf = new byte[100];
+                    byte[] ack = Answer(() =>
+                    {
+                        if (!stream.DataAvailable) return null;
+                        int n = stream.Read(buf, 0, buf.Length);
+                        byte[] r = new byte[n];
+                        Array.Copy(buf, r, n);
+                        return r;
+                    });
+                    Assert.NotNull(ack);
+                    Assert.Equal(mac, new ArraySegment<byte>(ack, 4, 6));
+                    Assert.Equal(2L, Repo.Scalar(sdf, "select count(*) from readings"));
+                }
+                Answer(() => W.globalclass.threadcount == 0 ? new byte[0] : null);
+                Assert.Equal(0, W.globalclass.threadcount);
+            }
+            finally
+            {
+                tcp.Close();
+                udp.Close();
+            }
+        }
+    }
+}
