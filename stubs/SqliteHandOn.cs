@@ -138,7 +138,7 @@ namespace DataStandIn
                     }
                     string name = "@p" + next;
                     sb.Append(name);
-                    cmd.Parameters.Add(new SqliteParameter(name, next < parameters.Count ? Value(parameters[next].Value) : DBNull.Value));
+                    cmd.Parameters.Add(new SqliteParameter(name, next < parameters.Count ? JetValue(parameters[next].Value) : DBNull.Value));
                     next++;
                 }
                 else
@@ -148,6 +148,23 @@ namespace DataStandIn
             }
             cmd.CommandText = sb.ToString();
             return cmd;
+        }
+
+        private static readonly Regex dateText = new Regex(@"^\d{1,4}[/.-]\d{1,2}[/.-]\d{1,4}( \d{1,2}:\d{1,2}(:\d{1,2})?)?$");
+
+        /// <summary>
+        /// Jet turns a date given as text in the machine's date format into a date; SQLite keeps dates
+        /// as "yyyy-MM-dd HH:mm:ss" text, so such a value is stored in that form.
+        /// </summary>
+        private static object JetValue(object v)
+        {
+            string text = v as string;
+            DateTime date;
+            if (text != null && dateText.IsMatch(text.Trim()) && DateTime.TryParse(text, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out date))
+            {
+                return date.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+            return Value(v);
         }
 
         private static object Value(object v)

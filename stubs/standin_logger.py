@@ -7,8 +7,13 @@ programs open it. It answers the "#XX" commands of 002_WiFiTH and 004_FieldUpdat
 expects, keeps what it is told in <folder>/logger-state.json, and sends its UDP packets to 127.0.0.1.
 
     python3 stubs/standin_logger.py --dir /tmp/wifith-serial [--fw 2.10] [--model 0102] [--ct 1] [--fail WF]
+        [--send [--interval SECONDS] [--port 8010]]
+
+With --send it sends its readings as the program's UDP listener parses them (a type-1 data message: product id,
+MAC, status, name, sample period, RSSI, sample start, time of the first sample, the samples), or over TCP once #DS
+named a data server; it applies the settings reply (message4) and starts a new session with them.
 """
-import argparse, json, os, pty, signal, sys, termios, tty, select, time
+import argparse, json, os, pty, random, signal, socket, struct, sys, termios, tty, select, threading, time
 
 class Logger:
     def __init__(self, args):
@@ -71,6 +76,84 @@ class Logger:
         self.state['settings'][code] = arg
         return '#%s:1' % code
 
+class Sender(threading.Thread):
+    """Sends the readings taken since the last message, every interval, and obeys the answers."""
+
+    def __init__(self, logger, args):
+        threading.Thread.__init__(self, daemon=True)
+        self.logger, self.args = logger, args
+        self.start_no, self.msg_no, self.in_sync = 0, 0, False
+        self.temp, self.hum = 21.5, 45.0
+
+    def settings(self):
+        sc = self.logger.state['settings'].get('SC', '').split(',')
+        name = sc[0] if sc and sc[0] else 'Logger'
+        period = int(sc[1]) if len(sc) > 1 and sc[1].isdigit() else 60
+        return name, period
+
+    def packet(self, samples):
+        st = self.logger.state
+        name, period = self.settings()
+        model = bytes.fromhex(st['model'][-4:])
+        mac = bytes(int(x, 16) for x in st['mac'].replace(':', '.').split('.'))
+        status = (1 << 1) | (10 << 3) | (1 << 13) | ((1 << 18) if self.in_sync else 0)
+        now = int(time.time() - time.timezone)
+        p = b'CT' + model + mac + bytes([1, self.msg_no & 0xff]) + struct.pack('<I', status)
+        p += name.encode('ascii', 'replace')[:12].ljust(12, b'\0') + struct.pack('<H', period) + bytes([200, 0])
+        p += struct.pack('<I', self.start_no) + struct.pack('<i', now - period * (len(samples) - 1)) + struct.pack('<H', len(samples)) + b'\0\0'
+        for t, h in samples:
+            p += struct.pack('<hBB', int(round(t * 10)), int(round(h)), 0)
+        return p
+
+    def answer(self, reply):
+        st = self.logger.state
+        if len(reply) >= 46:
+            # The settings reply: name, sample period, transmit rate, alarm levels. A new session starts with them.
+            name = reply[24:36].split(b'\0')[0].decode('ascii', 'replace')
+            period, tx = struct.unpack('<HH', reply[36:40])
+            hi, lo = struct.unpack('<hh', reply[40:44])
+            sc = st['settings'].get('SC', '').split(',')
+            sc += [''] * (14 - len(sc))
+            sc[0], sc[1], sc[2] = name, str(period), str(tx)
+            st['settings']['SC'] = ','.join(sc)
+            st['received'] = {'name': name, 'sampleperiod': period, 'txrate': tx, 'temphigh': hi / 10.0, 'templow': lo / 10.0,
+                              'humidhigh': reply[44], 'humidlow': reply[45]}
+            self.start_no = 0
+            # The next message reports the new settings as taken (status bit 18).
+            self.in_sync = True
+        elif len(reply) >= 24:
+            st['acks'] = st.get('acks', 0) + 1
+        self.logger.save()
+
+    def run(self):
+        while True:
+            samples = []
+            for _ in range(2):
+                self.temp += random.uniform(-0.3, 0.3)
+                self.hum = min(99, max(1, self.hum + random.uniform(-1, 1)))
+                samples.append((self.temp, self.hum))
+            pkt = self.packet(samples)
+            ds = self.logger.state['settings'].get('DS', '')
+            try:
+                if ds:
+                    host, port = ds.split(',')[0].strip(), int(ds.split(',')[1])
+                    with socket.create_connection((host, port), timeout=10) as c:
+                        c.sendall(pkt)
+                        reply = c.recv(2000)
+                else:
+                    with socket.socket(socket.AF_INET, socket.SOCK_DGRAM) as u:
+                        u.settimeout(10)
+                        u.sendto(pkt, ('127.0.0.1', self.args.port))
+                        reply, _ = u.recvfrom(2000)
+                self.start_no += len(samples)
+                self.msg_no += 1
+                self.in_sync = False
+                self.answer(reply)
+            except OSError:
+                pass
+            time.sleep(self.args.interval)
+
+
 def main():
     p = argparse.ArgumentParser()
     p.add_argument('--dir', default='/tmp/wifith-serial')
@@ -80,6 +163,9 @@ def main():
     p.add_argument('--mac', default='00.1E.C0.11.22.33')
     p.add_argument('--ct', type=int, default=0, help='answer #CT to this many commands first')
     p.add_argument('--fail', action='append', help='answer this command (e.g. WF) with an error')
+    p.add_argument('--send', action='store_true', help='send readings to the listener')
+    p.add_argument('--interval', type=float, default=60, help='seconds between messages')
+    p.add_argument('--port', type=int, default=8010, help='the UDP listener port')
     args = p.parse_args()
     os.makedirs(args.dir, exist_ok=True)
     master, slave = pty.openpty()
@@ -92,6 +178,8 @@ def main():
         os.remove(link)
     os.symlink(os.ttyname(slave), link)
     logger = Logger(args)
+    if args.send:
+        Sender(logger, args).start()
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
     print(link, flush=True)
     buf = b''
