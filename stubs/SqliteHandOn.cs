@@ -211,6 +211,11 @@ namespace DataStandIn
                     if (!dt.Columns.Contains(name))
                     {
                         Type t = rd.GetFieldType(i);
+                        // The declared Jet types come back as the types Jet gives: Single, Yes/No, Byte.
+                        string declared = (rd.GetDataTypeName(i) ?? "").ToUpperInvariant();
+                        if (declared == "SINGLE") t = typeof(float);
+                        else if (declared == "BIT") t = typeof(bool);
+                        else if (declared == "TINYINT") t = typeof(byte);
                         dt.Columns.Add(name, t == typeof(long) ? typeof(int) : t);
                     }
                     map[i] = dt.Columns.IndexOf(name);

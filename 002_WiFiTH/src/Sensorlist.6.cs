@@ -105,7 +105,7 @@ namespace WiFi_TH
                         }
                         else
                         {
-                            preview.BackgroundImage = (Image)(global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_small_red_f_"
+                            preview.BackgroundImage = (Image)(global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_small_f_red_"
                                         + (sensortype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus") + ""))));
                         }
                         return;
@@ -144,7 +144,7 @@ namespace WiFi_TH
                         }
                         else
                         {
-                            preview.BackgroundImage = (Image)(global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_small_red_f_"
+                            preview.BackgroundImage = (Image)(global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_small_f_red_"
                                         + (sensortype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus") + ""))));
                         }
                         return;
@@ -189,7 +189,7 @@ namespace WiFi_TH
 				    preview.BackgroundImage = (Image) (global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_med_red_" 
 								    + (sensortype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus").Replace("+", "plus") + ""))));
 			    } else {
-				    preview.BackgroundImage = (Image) (global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_med_red_f_" 
+				    preview.BackgroundImage = (Image) (global::WiFi_TH.Properties.Resources.ResourceManager.GetObject(("sensor_med_f_red_" 
 								    + (sensortype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus").Replace("+", "plus") + ""))));
 			    }
 		    }
