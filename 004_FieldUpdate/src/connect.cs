@@ -42,6 +42,9 @@ namespace FieldUpdate
 
         private void connect_Load(object sender, EventArgs e)
         {
+            // The warning is meant to lie over panel1; Mono stacks panel1 above it, so panel1 is
+            // shown only once the warning is dismissed.
+            panel1.Visible = false;
             timer1.Enabled = true;
             contimer.Enabled = true;
         }
@@ -369,6 +372,7 @@ namespace FieldUpdate
         private void pictureBox2_Click(object sender, EventArgs e)
         {
             warnpanel.Visible = false;
+            panel1.Visible = true;
         }
 
         public delegate void myDelegate();

@@ -71,6 +71,9 @@ namespace LogViewer.Views
                 Application.Current.Properties["ClosePopup"] = false;
                 Application.Current.Properties["CloseApp"] = 0;
                 Application.Current.Properties["printpreview_done"] = 0;
+                // Read before the first grid view and export ask for them.
+                Application.Current.Properties["ShowAlarms"] = false;
+                Application.Current.Properties["ExportData"] = "full";
             }
             catch
             {
