@@ -46,12 +46,13 @@ namespace Tests.WiFiTH
         }
 
         /// <summary>
-        /// A TH data message: two samples of (°C x 10, %rh) from sample number start.
+        /// A data message of the model (product id bytes 2 and 3) with its samples as the logger
+        /// encodes them, from sample number start.
         /// </summary>
-        static byte[] Packet(byte[] source, uint start)
+        static byte[] Packet(byte[] source, uint start, byte model1, byte model2, int count, byte[] samples)
         {
-            byte[] p = new byte[52];
-            p[0] = (byte)'C'; p[1] = (byte)'T'; p[2] = 1; p[3] = 2;
+            byte[] p = new byte[44 + samples.Length];
+            p[0] = (byte)'C'; p[1] = (byte)'T'; p[2] = model1; p[3] = model2;
             source.CopyTo(p, 4);
             p[10] = 1; p[11] = 7;
             BitConverter.GetBytes((uint)((1 << 1) | (10 << 3) | (1 << 13))).CopyTo(p, 12);
@@ -60,10 +61,17 @@ namespace Tests.WiFiTH
             p[30] = 200;
             BitConverter.GetBytes(start).CopyTo(p, 32);
             BitConverter.GetBytes((int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds - 120).CopyTo(p, 36);
-            BitConverter.GetBytes((ushort)2).CopyTo(p, 40);
-            BitConverter.GetBytes((short)215).CopyTo(p, 44); p[46] = 45;
-            BitConverter.GetBytes((short)220).CopyTo(p, 48); p[50] = 46;
+            BitConverter.GetBytes((ushort)count).CopyTo(p, 40);
+            samples.CopyTo(p, 44);
             return p;
+        }
+
+        /// <summary>
+        /// A TH data message: two samples of (°C x 10, %rh).
+        /// </summary>
+        static byte[] Packet(byte[] source, uint start)
+        {
+            return Packet(source, start, 1, 2, 2, new byte[] { 215, 0, 45, 0, 220, 0, 46, 0 });
         }
 
         /// <summary>
@@ -108,6 +116,51 @@ namespace Tests.WiFiTH
                     // An unknown logger is dropped without an answer.
                     logger.Send(Packet(new byte[] { 0, 0x1E, 0xC0, 9, 9, 9 }, 0), 52, new IPEndPoint(IPAddress.Loopback, 8010));
                     Assert.Null(Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null));
+                }
+            }
+            finally
+            {
+                udp.Close();
+            }
+        }
+
+        static byte[] Int16s(params short[] values)
+        {
+            byte[] b = new byte[values.Length * 2];
+            for (int i = 0; i < values.Length; i++)
+                BitConverter.GetBytes(values[i]).CopyTo(b, i * 2);
+            return b;
+        }
+
+        /// <summary>
+        /// The sample formats of the models: T, TP and TC in tenths, T+ and TP+ in hundredths, TH+
+        /// with a 16-bit humidity in tenths; a value of -30000 or less is an error code.
+        /// </summary>
+        [Fact]
+        public void Udp_ReadsEachModelsSampleFormat()
+        {
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            try
+            {
+                using (UdpClient logger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    Func<byte[], double[]> send = packet =>
+                    {
+                        logger.Send(packet, packet.Length, new IPEndPoint(IPAddress.Loopback, 8010));
+                        Assert.NotNull(Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null));
+                        return new[] { Convert.ToDouble(Repo.Scalar(sdf, "select reading1 from readings order by readingid desc limit 1")),
+                            Convert.ToDouble(Repo.Scalar(sdf, "select reading2 from readings order by readingid desc limit 1")) };
+                    };
+                    Assert.Equal(new[] { 22.0, 46.0 }, send(Packet(mac, 0)));
+                    Assert.Equal(-18.2, send(Packet(mac, 2, 2, 1, 1, Int16s(-182)))[0], 3);
+                    Assert.Equal(-18.25, send(Packet(mac, 3, 6, 1, 1, Int16s(-1825)))[0], 3);
+                    double[] thplus = send(Packet(mac, 4, 8, 1, 1, Int16s(2155, 456)));
+                    Assert.Equal(21.55, thplus[0], 3);
+                    Assert.Equal(45.6, thplus[1], 3);
+                    send(Packet(mac, 5, 2, 1, 1, Int16s(-32768)));
+                    Assert.Equal(1, Convert.ToInt32(Repo.Scalar(db, "select errorcode from sensors")));
                 }
             }
             finally
