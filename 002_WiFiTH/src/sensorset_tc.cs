@@ -440,7 +440,7 @@ namespace WiFi_TH
                 delaytext.Text = "1 Hour";
             else if (alarmdel == 21600)
                 delaytext.Text = "6 Hours";
-            else if (alarmdel == 42300)
+            else if (alarmdel == 43200)
                 delaytext.Text = "12 Hours";
 
             if (dontupdate)
@@ -1463,7 +1463,7 @@ namespace WiFi_TH
                         globalclass.alarmdelay = 21600;
                         break;
                     case "12 Hours":
-                        globalclass.alarmdelay = 42300;
+                        globalclass.alarmdelay = 43200;
                         break;
                 }
 
@@ -1559,7 +1559,7 @@ namespace WiFi_TH
                         globalclass.alarmdelay2 = 21600;
                         break;
                     case "12 Hours":
-                        globalclass.alarmdelay2 = 42300;
+                        globalclass.alarmdelay2 = 43200;
                         break;
                 }
             }

@@ -438,7 +438,7 @@ namespace WiFi_TH
                     case 21600:
                         delaytext.Text = "6 Hours";
                         break;
-                    case 42300:
+                    case 43200:
                         delaytext.Text = "12 Hours";
                         break;
                 }
@@ -1603,7 +1603,7 @@ namespace WiFi_TH
                             globalclass.alarmdelay = 21600;
                             break;
                         case "12 Hours":
-                            globalclass.alarmdelay = 42300;
+                            globalclass.alarmdelay = 43200;
                             break;
                     }
                     #endregion

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace WiFi_TH
 {
@@ -36,6 +37,34 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            double low, high;
+            if (lowalarm.Checked && !double.TryParse(lowalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out low))
+            {
+                MessageBox.Show("You have not entered a low alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (highalarm.Checked && !double.TryParse(highalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out high))
+            {
+                MessageBox.Show("You have not entered a high alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (lowalarmval.Text.Trim() == "") lowalarmval.Text = "0";
+            if (highalarmval.Text.Trim() == "") highalarmval.Text = "0";
+            if (lowalarm.Checked && highalarm.Checked)
+            {
+                if (Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture) > Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture))
+                {
+                    MessageBox.Show("You cannot set a low alarm higher than the high alarm", "Invalid Alarm Levels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                if (Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture) == Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture))
+                {
+                    MessageBox.Show("You cannot set a low alarm and high alarm to the same value", "Invalid Alarm Levels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+            }
+            m_parent.Cursor = Cursors.WaitCursor;
+            saveglobs();
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
@@ -62,6 +91,43 @@ namespace WiFi_TH
             if (!m_parent.cancelit())
             {
                 canceloff.Visible = true;
+            }
+        }
+
+        private void wifisensorset2_Load(object sender, EventArgs e)
+        {
+            highalarm.Checked = globalclass.humidmaxalarm == 1;
+            lowalarm.Checked = globalclass.humidminalarm == 1;
+            highalarmval.Text = globalclass.humidmax.ToString(CultureInfo.InvariantCulture);
+            lowalarmval.Text = globalclass.humidmin.ToString(CultureInfo.InvariantCulture);
+            hold.Checked = globalclass.humidalarmhold == 1;
+            delaytext.Items.AddRange(new object[] { "No Delay", "10 Seconds", "30 Seconds", "1 Minute", "5 Minutes", "30 Minutes", "1 Hour", "6 Hours", "12 Hours" });
+            int[] delays = { 0, 10, 30, 60, 300, 1800, 3600, 21600, 43200 };
+            delaytext.SelectedIndex = Math.Max(0, Array.IndexOf(delays, globalclass.alarmdelay2));
+            delaytext.Visible = Convert.ToDouble(globalclass.sensorfv, CultureInfo.InvariantCulture) >= 3.0;
+            alarm_CheckedChanged(null, null);
+        }
+
+        private void alarm_CheckedChanged(object sender, EventArgs e)
+        {
+            highalarmval.Enabled = highalarm.Checked;
+            lowalarmval.Enabled = lowalarm.Checked;
+        }
+
+        /// <summary>
+        /// The humidity limits of the sensor, as sensorset2 keeps them for the USB set-up.
+        /// </summary>
+        private void saveglobs()
+        {
+            globalclass.humidmin = Convert.ToSingle(lowalarmval.Text, CultureInfo.InvariantCulture);
+            globalclass.humidminalarm = lowalarm.Checked ? 1 : 0;
+            globalclass.humidmax = Convert.ToSingle(highalarmval.Text, CultureInfo.InvariantCulture);
+            globalclass.humidmaxalarm = highalarm.Checked ? 1 : 0;
+            globalclass.humidalarmhold = hold.Checked ? 1 : 0;
+            if (delaytext.Visible)
+            {
+                int[] delays = { 0, 10, 30, 60, 300, 1800, 3600, 21600, 43200 };
+                globalclass.alarmdelay2 = delays[delaytext.SelectedIndex];
             }
         }
     }

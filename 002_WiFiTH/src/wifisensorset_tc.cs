@@ -533,7 +533,7 @@ namespace WiFi_TH
             {
                 delaytext.Text = "6 Hours";
             }
-            else if (alarmdel == 42300)
+            else if (alarmdel == 43200)
             {
                 delaytext.Text = "12 Hours";
             }
@@ -1587,7 +1587,7 @@ namespace WiFi_TH
                         globalclass.alarmdelay = 21600;
                         break;
                     case "12 Hours":
-                        globalclass.alarmdelay = 42300;
+                        globalclass.alarmdelay = 43200;
                         break;
                 }
                 if (audit.Checked)
@@ -1708,7 +1708,7 @@ namespace WiFi_TH
                         globalclass.alarmdelay2 = 21600;
                         break;
                     case "12 Hours":
-                        globalclass.alarmdelay2 = 42300;
+                        globalclass.alarmdelay2 = 43200;
                         break;
                 }
             }

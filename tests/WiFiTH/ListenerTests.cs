@@ -169,6 +169,58 @@ namespace Tests.WiFiTH
             }
         }
 
+        /// <summary>
+        /// Changing settings over WiFi: wifisuccess stores them for the logger, and the listener's
+        /// next answer to it is the settings message with them.
+        /// </summary>
+        [Fact]
+        public void WifiSettings_StoredThenSentInTheNextReply()
+        {
+            W.globalclass.sensortype = "EL-WiFi-TH";
+            W.globalclass.sensorfv = "3.1";
+            W.globalclass.minsensorfv = "3.1";
+            W.globalclass.sensorlistvals = "1";
+            W.globalclass.sensorname = "Freezer";
+            W.globalclass.sampleperiod = 120;
+            W.globalclass.nosamples = 2;
+            W.globalclass.tempunit = 1;
+            W.globalclass.tempmax = 30; W.globalclass.tempmaxalarm = 1;
+            W.globalclass.tempmin = 2; W.globalclass.tempminalarm = 1;
+            W.globalclass.humidmax = 80; W.globalclass.humidmaxalarm = 1;
+            W.globalclass.humidmin = 20; W.globalclass.humidminalarm = 1;
+            W.globalclass.newsession = true;
+            W.outerwin main = new W.outerwin();
+            W.wifisuccess store = new W.wifisuccess(main);
+            store.Show();
+            Answer(() => Convert.ToInt32(Repo.Scalar(db, "select updated from sensors")) == 1 ? new byte[0] : null);
+            store.Close();
+            Assert.Equal("Freezer", Repo.Scalar(db, "select sensorname from sensorsup"));
+
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            try
+            {
+                using (UdpClient logger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    logger.Send(Packet(mac, 0), 52, new IPEndPoint(IPAddress.Loopback, 8010));
+                    byte[] reply = Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null);
+                    Assert.NotNull(reply);
+                    Assert.Equal(46, reply.Length);
+                    Assert.Equal("Freezer", Encoding.ASCII.GetString(reply, 24, 12).TrimEnd('\0'));
+                    Assert.Equal(120, BitConverter.ToUInt16(reply, 36));
+                    Assert.Equal(2, BitConverter.ToUInt16(reply, 38));
+                    Assert.Equal(300, BitConverter.ToInt16(reply, 40));
+                    Assert.Equal(80, reply[44]);
+                    Assert.Equal(2, Convert.ToInt32(Repo.Scalar(db, "select updated from sensors")));
+                }
+            }
+            finally
+            {
+                udp.Close();
+            }
+        }
+
         [Fact]
         public void Tcp_HandsPacketsToTheListenerAndAnswersOnTheConnection()
         {
