@@ -32,6 +32,31 @@ class Logger:
             json.dump(self.state, f, indent=1)
         os.replace(tmp, self.path)
 
+    def address(self):
+        """The logger's address on the PC's network: the first global IPv4 network of this machine, host .200."""
+        if self.args.ip:
+            return self.args.ip
+        try:
+            out = os.popen('ip -4 -o addr show scope global').read().split()
+            ip = out[out.index('inet') + 1].split('/')[0]
+            return '.'.join(ip.split('.')[:3] + ['200'])
+        except (ValueError, IndexError):
+            return '127.0.0.1'
+
+    def test_packet(self):
+        st = self.state
+        model = bytes.fromhex(st['model'][-4:])
+        mac = bytes(int(x, 16) for x in st['mac'].replace(':', '.').split('.'))
+        now = int(time.time() - time.timezone)
+        p = b'CT' + model + mac + bytes([1, 0]) + struct.pack('<I', (1 << 1) | (10 << 3) | (1 << 13))
+        p += b'Logger'.ljust(12, b'\0') + struct.pack('<H', 60) + bytes([200, 0]) + struct.pack('<I', 0) + struct.pack('<i', now)
+        p += struct.pack('<H', 1) + b'\0\0' + struct.pack('<hBB', 215, 45, 0)
+        try:
+            with socket.socket(socket.AF_INET, socket.SOCK_DGRAM) as u:
+                u.sendto(p, ('127.0.0.1', self.args.port))
+        except OSError:
+            pass
+
     def body(self):
         """The flashed image after the header, in address order, as hex."""
         return ''.join(self.state['blocks'][k] for k in sorted(self.state['blocks'], key=lambda a: int(a, 16)))
@@ -49,7 +74,43 @@ class Logger:
         if code == 'AK':
             return '#AK:1'
         if code == 'VR':
-            return '#VR:1:HV%s,v%s,4M*2M,%s,8TB' % (self.state['hw'], self.state['fw'], self.state['model'])
+            # Hardware, firmware, radio firmware and memory, model code, memory size.
+            return '#VR:1:HV%s,FV%s,2.3.12*4M,%s,8TB' % (self.state['hw'], self.state['fw'], self.state['model'])
+        if code == 'SR':
+            # The WiFi networks in range, one "n,ssid,dBm,security,channel" line each, then the answer.
+            return '\r\n'.join(['1,HomeNet,-48,WPA2,6', '2,Office,-67,WPA,11', '3,Cafe,-81,OPEN,1', '#SR:1'])
+        if code in ('S1', 'S2', 'S3', 'S4'):
+            self.state['settings']['password'] = arg.split(',')[-1] if code != 'S4' else arg.split(',')[3]
+            self.state['settings'][code] = arg
+            return '#%s:1' % code
+        if code == 'AN':
+            # Joined the network only with the right password (an open network needs none).
+            given = self.state['settings'].get('password')
+            if given is not None and given != self.args.wifi_password:
+                return '#AN:2'
+            return '#AN:1:' + self.address()
+        if code == 'SG':
+            sc = self.state['settings'].get('SC') or 'Logger,60,1,30,0,80,20,0,0,0,0,1,0,0'
+            return '#SG:1:' + sc
+        if code == 'AG':
+            return '#AG:1:%s,0,0,0,%s,%s' % (arg or '1', self.state['settings'].get('delay', '0'), self.state['settings'].get('delay', '0'))
+        if code == 'GM':
+            return '#GM:1:' + self.state['settings'].get('SM', '0')
+        if code == 'GT':
+            return '#GT:1:A,B'
+        if code == 'TC':
+            # The connection test: a data message to the listener, which knows the MAC from the set-up.
+            self.test_packet()
+            return '#TC:1'
+        if code == 'TT':
+            return '#TT:1:10,0'
+        if code == 'GP':
+            return '#GP:1:500,20,NTC'
+        if code == 'AS':
+            self.state['settings']['delay'] = (arg.split(',') + [''] * 5)[4] or '0'
+        if code == 'TA':
+            self.state['settings']['TA'] = arg
+            return '#TA:1'
         if code == 'MR':
             return '#MR:1:' + self.state['mac']
         if code == 'EF':
@@ -158,11 +219,13 @@ def main():
     p = argparse.ArgumentParser()
     p.add_argument('--dir', default='/tmp/wifith-serial')
     p.add_argument('--name', default='usb-STMicroelectronics_WiFi-TH_Logger-if00')
-    p.add_argument('--fw', default='2.01')
+    p.add_argument('--fw', default='3.10')
     p.add_argument('--model', default='0102')
     p.add_argument('--mac', default='00.1E.C0.11.22.33')
     p.add_argument('--ct', type=int, default=0, help='answer #CT to this many commands first')
     p.add_argument('--fail', action='append', help='answer this command (e.g. WF) with an error')
+    p.add_argument('--wifi-password', default='secret', help='the password of the stand-in WiFi networks')
+    p.add_argument('--ip', help='the address the logger reports on the WiFi network')
     p.add_argument('--send', action='store_true', help='send readings to the listener')
     p.add_argument('--interval', type=float, default=60, help='seconds between messages')
     p.add_argument('--port', type=int, default=8010, help='the UDP listener port')

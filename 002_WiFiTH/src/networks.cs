@@ -58,6 +58,8 @@ namespace WiFi_TH
             nextoff.Visible = false;
             Refresh();
             selectnetwork(networklist.SelectedIndex);
+            // The address the sensor is given; empty lets the connection test use DHCP.
+            globalclass.sensorip = sensorip.Text.Trim();
             testpass.Checked = false;
             connecttest test = new connecttest(m_parent, this, sportfrm);
             ((CheckBox)test.Controls["p1"].Controls["secure"]).Checked = globalclass.security != "none";

@@ -34,6 +34,12 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
+            this.highalarm = new System.Windows.Forms.CheckBox();
+            this.highalarmval = new System.Windows.Forms.TextBox();
+            this.lowalarm = new System.Windows.Forms.CheckBox();
+            this.lowalarmval = new System.Windows.Forms.TextBox();
+            this.hold = new System.Windows.Forms.CheckBox();
+            this.delaytext = new System.Windows.Forms.ComboBox();
 
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
@@ -59,7 +65,7 @@ namespace WiFi_TH
             this.label2.Location = new System.Drawing.Point(100, 70);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(600, 44);
-            this.label2.Text = "Set the alarm levels of the sensor";
+            this.label2.Text = "Set the temperature alarm levels of the sensor";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // canceloff
@@ -97,6 +103,57 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
+            // 
+            // highalarm
+            // 
+            this.highalarm.BackColor = System.Drawing.Color.Transparent;
+            this.highalarm.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.highalarm.ForeColor = System.Drawing.Color.White;
+            this.highalarm.Location = new System.Drawing.Point(220, 150);
+            this.highalarm.Name = "highalarm";
+            this.highalarm.Size = new System.Drawing.Size(200, 24);
+            this.highalarm.Text = "High alarm ";
+            this.highalarm.CheckedChanged += new System.EventHandler(this.alarm_CheckedChanged);
+            // 
+            // highalarmval
+            // 
+            this.highalarmval.Location = new System.Drawing.Point(430, 150);
+            this.highalarmval.Name = "highalarmval";
+            this.highalarmval.Size = new System.Drawing.Size(80, 20);
+            // 
+            // lowalarm
+            // 
+            this.lowalarm.BackColor = System.Drawing.Color.Transparent;
+            this.lowalarm.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.lowalarm.ForeColor = System.Drawing.Color.White;
+            this.lowalarm.Location = new System.Drawing.Point(220, 190);
+            this.lowalarm.Name = "lowalarm";
+            this.lowalarm.Size = new System.Drawing.Size(200, 24);
+            this.lowalarm.Text = "Low alarm ";
+            this.lowalarm.CheckedChanged += new System.EventHandler(this.alarm_CheckedChanged);
+            // 
+            // lowalarmval
+            // 
+            this.lowalarmval.Location = new System.Drawing.Point(430, 190);
+            this.lowalarmval.Name = "lowalarmval";
+            this.lowalarmval.Size = new System.Drawing.Size(80, 20);
+            // 
+            // hold
+            // 
+            this.hold.BackColor = System.Drawing.Color.Transparent;
+            this.hold.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.hold.ForeColor = System.Drawing.Color.White;
+            this.hold.Location = new System.Drawing.Point(220, 230);
+            this.hold.Name = "hold";
+            this.hold.Size = new System.Drawing.Size(200, 24);
+            this.hold.Text = "Hold alarm";
+            // 
+            // delaytext
+            // 
+            this.delaytext.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.delaytext.Location = new System.Drawing.Point(430, 270);
+            this.delaytext.Name = "delaytext";
+            this.delaytext.Size = new System.Drawing.Size(120, 21);
 
             // 
             // sensorset
@@ -110,7 +167,13 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.highalarm);
+            this.Controls.Add(this.highalarmval);
+            this.Controls.Add(this.lowalarm);
+            this.Controls.Add(this.lowalarmval);
+            this.Controls.Add(this.hold);
+            this.Controls.Add(this.delaytext);
+            this.Load += new System.EventHandler(this.sensorset_Load);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +201,11 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.CheckBox highalarm;
+        private System.Windows.Forms.TextBox highalarmval;
+        private System.Windows.Forms.CheckBox lowalarm;
+        private System.Windows.Forms.TextBox lowalarmval;
+        private System.Windows.Forms.CheckBox hold;
+        private System.Windows.Forms.ComboBox delaytext;
     }
 }

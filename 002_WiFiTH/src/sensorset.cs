@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace WiFi_TH
 {
@@ -36,6 +37,34 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            double low, high;
+            if (lowalarm.Checked && !double.TryParse(lowalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out low))
+            {
+                MessageBox.Show("You have not entered a low alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (highalarm.Checked && !double.TryParse(highalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out high))
+            {
+                MessageBox.Show("You have not entered a high alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (lowalarmval.Text.Trim() == "") lowalarmval.Text = "0";
+            if (highalarmval.Text.Trim() == "") highalarmval.Text = "0";
+            if (lowalarm.Checked && highalarm.Checked)
+            {
+                if (Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture) > Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture))
+                {
+                    MessageBox.Show("You cannot set a low alarm higher than the high alarm", "Invalid Alarm Levels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                if (Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture) == Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture))
+                {
+                    MessageBox.Show("You cannot set a low alarm and high alarm to the same value", "Invalid Alarm Levels", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+            }
+            m_parent.Cursor = Cursors.WaitCursor;
+            saveglobs();
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
@@ -62,6 +91,46 @@ namespace WiFi_TH
             if (!m_parent.cancelit())
             {
                 canceloff.Visible = true;
+            }
+        }
+
+        static readonly int[] delays = { 0, 10, 30, 60, 300, 1800, 3600, 21600, 43200 };
+
+        private void sensorset_Load(object sender, EventArgs e)
+        {
+            string unit = globalclass.tempunit == 1 ? "°C" : "°F";
+            highalarm.Text = "High alarm (" + unit + ")";
+            lowalarm.Text = "Low alarm (" + unit + ")";
+            highalarm.Checked = globalclass.tempmaxalarm == 1;
+            lowalarm.Checked = globalclass.tempminalarm == 1;
+            highalarmval.Text = globalclass.tempmax.ToString(CultureInfo.InvariantCulture);
+            lowalarmval.Text = globalclass.tempmin.ToString(CultureInfo.InvariantCulture);
+            hold.Checked = globalclass.tempalarmhold == 1;
+            delaytext.Items.AddRange(new object[] { "No Delay", "10 Seconds", "30 Seconds", "1 Minute", "5 Minutes", "30 Minutes", "1 Hour", "6 Hours", "12 Hours" });
+            delaytext.SelectedIndex = Math.Max(0, Array.IndexOf(delays, globalclass.alarmdelay));
+            delaytext.Visible = Convert.ToDouble(globalclass.sensorfv, CultureInfo.InvariantCulture) >= 3.0;
+            alarm_CheckedChanged(null, null);
+        }
+
+        private void alarm_CheckedChanged(object sender, EventArgs e)
+        {
+            highalarmval.Enabled = highalarm.Checked;
+            lowalarmval.Enabled = lowalarm.Checked;
+        }
+
+        /// <summary>
+        /// The channel-1 limits of the sensor, kept as wifisensorset keeps them.
+        /// </summary>
+        private void saveglobs()
+        {
+            globalclass.tempmin = Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture);
+            globalclass.tempminalarm = lowalarm.Checked ? 1 : 0;
+            globalclass.tempmax = Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture);
+            globalclass.tempmaxalarm = highalarm.Checked ? 1 : 0;
+            globalclass.tempalarmhold = hold.Checked ? 1 : 0;
+            if (delaytext.Visible)
+            {
+                globalclass.alarmdelay = delays[delaytext.SelectedIndex];
             }
         }
     }
