@@ -71,6 +71,8 @@ class Logger:
             return '#CT'
         if code in (self.args.fail or []):
             return '#%s:2' % code
+        if code in (self.args.mute or []):
+            return None
         if code == 'AK':
             return '#AK:1'
         if code == 'VR':
@@ -226,6 +228,7 @@ def main():
     p.add_argument('--fail', action='append', help='answer this command (e.g. WF) with an error')
     p.add_argument('--wifi-password', default='secret', help='the password of the stand-in WiFi networks')
     p.add_argument('--ip', help='the address the logger reports on the WiFi network')
+    p.add_argument('--mute', action='append', help='give no answer to this command (e.g. MR)')
     p.add_argument('--send', action='store_true', help='send readings to the listener')
     p.add_argument('--interval', type=float, default=60, help='seconds between messages')
     p.add_argument('--port', type=int, default=8010, help='the UDP listener port')
