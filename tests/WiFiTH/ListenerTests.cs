@@ -35,6 +35,8 @@ namespace Tests.WiFiTH
             sdf = Path.Combine(Application.StartupPath, "Sensor_00-1E-C0-11-22-33.sdf");
             File.Delete(sdf);
             W.sqlBits.sqlconns.Clear();
+            // No set-up connection test is waiting for this logger.
+            W.globalclass.testmacaddress = "";
         }
 
         public void Dispose()
