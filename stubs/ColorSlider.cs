@@ -1,6 +1,6 @@
 // Stand-in for the outside control MB.Controls.ColorSlider, which is not served anywhere. A horizontal slider drawn
 // with the bar, elapsed and thumb colours it is given (the thumb in its custom shape when one is set); Value is kept
-// within Minimum..Maximum, dragging or the arrow keys move it, and ValueChanged is raised when it changes.
+// within Minimum..Maximum, dragging or the arrow keys move it, and ValueChanged is raised on every assignment.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -70,15 +70,13 @@ namespace MB.Controls
             get { return value; }
             set
             {
-                int v = Math.Max(minimum, Math.Min(maximum, value));
-                if (v != this.value)
+                // Every assignment is reported, also of the same value: the callers rely on setting
+                // the value to redraw what depends on it.
+                this.value = Math.Max(minimum, Math.Min(maximum, value));
+                Invalidate();
+                if (ValueChanged != null)
                 {
-                    this.value = v;
-                    Invalidate();
-                    if (ValueChanged != null)
-                    {
-                        ValueChanged(this, EventArgs.Empty);
-                    }
+                    ValueChanged(this, EventArgs.Empty);
                 }
             }
         }
