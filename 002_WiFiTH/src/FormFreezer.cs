@@ -15,6 +15,10 @@ namespace WiFi_TH
         outerwin m_parent;
         Form cover;
         bool disposeOnUnfreeze;
+        /// <summary>
+        /// The picture never outlasts the swap: it goes after 1.5 s even when no page releases it.
+        /// </summary>
+        Timer release;
 
         public FormFreezer(Form form, outerwin parent, bool disposeOnUnfreeze)
         {
@@ -47,6 +51,10 @@ namespace WiFi_TH
                 cover.Show(m_parent);
                 cover.Bounds = area;
                 cover.Refresh();
+                release = new Timer();
+                release.Interval = 1500;
+                release.Tick += (s, e) => Unfreeze(false);
+                release.Enabled = true;
             }
             catch
             {
@@ -59,6 +67,12 @@ namespace WiFi_TH
         /// </summary>
         public void Unfreeze(bool refresh)
         {
+            if (release != null)
+            {
+                release.Enabled = false;
+                release.Dispose();
+                release = null;
+            }
             if (cover != null)
             {
                 cover.Hide();
