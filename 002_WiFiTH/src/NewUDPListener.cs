@@ -1170,10 +1170,13 @@ namespace WiFi_TH
                             if (validate == 1)
                             {
                                 int tempErrorVal = System.BitConverter.ToInt16(retbytes, 44);
-                                double tempErr = Convert.ToDouble(tempErrorVal, System.Globalization.CultureInfo.InvariantCulture) / 10.0f;
+                                // The test reading is scaled as the stored samples are: hundredths for
+                                // T+, TP+ and TH+, tenths for the others; TH+ sends a 16-bit humidity.
+                                bool hundredths = (message.ProductID[2] == 6 || message.ProductID[2] == 7 || message.ProductID[2] == 8) && message.ProductID[3] == 1;
+                                double tempErr = Convert.ToDouble(tempErrorVal, System.Globalization.CultureInfo.InvariantCulture) / (hundredths ? 100.0f : 10.0f);
 
                                 // Sensor in error - save to text box on GUI so it can be displayed to user before they update the sensor
-                                if (tempErr == -3276)
+                                if (tempErrorVal <= -30000)
                                 {
                                     if (globalclass.tempunit == 0)
                                     {
@@ -1211,7 +1214,14 @@ namespace WiFi_TH
                                     }
                                 }
 
-                                globalclass.humidback = retbytes[46] + "%";
+                                if (message.ProductID[2] == 8 && message.ProductID[3] == 1)
+                                {
+                                    globalclass.humidback = (System.BitConverter.ToInt16(retbytes, 46) / 10.0).ToString(System.Globalization.CultureInfo.InvariantCulture) + "%";
+                                }
+                                else
+                                {
+                                    globalclass.humidback = retbytes[46] + "%";
+                                }
                             }
 
                             retbytes = new byte[1400];
