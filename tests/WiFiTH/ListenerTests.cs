@@ -163,6 +163,14 @@ namespace Tests.WiFiTH
                     Assert.Equal(45.6, thplus[1], 3);
                     send(Packet(mac, 5, 2, 1, 1, Int16s(-32768)));
                     Assert.Equal(1, Convert.ToInt32(Repo.Scalar(db, "select errorcode from sensors")));
+
+                    // A new session (sample start 0) archives the readings so far and starts a new file.
+                    send(Packet(mac, 6));
+                    string archive = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), W.Config.softwarename);
+                    int before = Directory.Exists(archive) ? Directory.GetFiles(archive, "Sensor00-1E-C0-11-22-33_*.sdf").Length : 0;
+                    send(Packet(mac, 0));
+                    Assert.Equal(before + 1, Directory.GetFiles(archive, "Sensor00-1E-C0-11-22-33_*.sdf").Length);
+                    Assert.Equal(2L, Repo.Scalar(sdf, "select count(*) from readings"));
                 }
             }
             finally
