@@ -34,7 +34,11 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.loginPanel = new System.Windows.Forms.Panel();
+            this.emaillab = new System.Windows.Forms.Label();
+            this.email = new System.Windows.Forms.TextBox();
+            this.passlab = new System.Windows.Forms.Label();
+            this.password = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -59,7 +63,7 @@ namespace WiFi_TH
             this.label2.Location = new System.Drawing.Point(100, 70);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(600, 44);
-            this.label2.Text = "Sign in to put the sensor on the Cloud";
+            this.label2.Text = "Sign in to put the Sensor on the Cloud";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // canceloff
@@ -97,7 +101,46 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
+            // 
+            // loginPanel
+            // 
+            this.loginPanel.BackColor = System.Drawing.Color.Transparent;
+            this.loginPanel.Controls.Add(this.emaillab);
+            this.loginPanel.Controls.Add(this.email);
+            this.loginPanel.Controls.Add(this.passlab);
+            this.loginPanel.Controls.Add(this.password);
+            this.loginPanel.Location = new System.Drawing.Point(200, 150);
+            this.loginPanel.Name = "loginPanel";
+            this.loginPanel.Size = new System.Drawing.Size(400, 80);
+            // 
+            // emaillab
+            // 
+            this.emaillab.ForeColor = System.Drawing.Color.White;
+            this.emaillab.Location = new System.Drawing.Point(0, 6);
+            this.emaillab.Name = "emaillab";
+            this.emaillab.Size = new System.Drawing.Size(100, 20);
+            this.emaillab.Text = "Email";
+            // 
+            // email
+            // 
+            this.email.Location = new System.Drawing.Point(110, 3);
+            this.email.Name = "email";
+            this.email.Size = new System.Drawing.Size(250, 20);
+            // 
+            // passlab
+            // 
+            this.passlab.ForeColor = System.Drawing.Color.White;
+            this.passlab.Location = new System.Drawing.Point(0, 40);
+            this.passlab.Name = "passlab";
+            this.passlab.Size = new System.Drawing.Size(100, 20);
+            this.passlab.Text = "Password";
+            // 
+            // password
+            // 
+            this.password.Location = new System.Drawing.Point(110, 37);
+            this.password.Name = "password";
+            this.password.PasswordChar = '*';
+            this.password.Size = new System.Drawing.Size(250, 20);
             // 
             // cloudlogin
             // 
@@ -110,7 +153,8 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.loginPanel);
+            this.Load += new System.EventHandler(this.cloudlogin_Load);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +182,10 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.Panel loginPanel;
+        private System.Windows.Forms.Label emaillab;
+        private System.Windows.Forms.TextBox email;
+        private System.Windows.Forms.Label passlab;
+        private System.Windows.Forms.TextBox password;
     }
 }

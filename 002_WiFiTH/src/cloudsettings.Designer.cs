@@ -34,7 +34,16 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.namelab = new System.Windows.Forms.Label();
+            this.sensorname = new System.Windows.Forms.TextBox();
+            this.periodlab = new System.Windows.Forms.Label();
+            this.sampleperiod = new System.Windows.Forms.ComboBox();
+            this.txlab = new System.Windows.Forms.Label();
+            this.nosamples = new System.Windows.Forms.NumericUpDown();
+            this.unitlab = new System.Windows.Forms.Label();
+            this.tempc = new System.Windows.Forms.RadioButton();
+            this.tempf = new System.Windows.Forms.RadioButton();
+            this.readtimer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -97,9 +106,95 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
             // 
-            // cloudsettings
+            // namelab
+            // 
+            this.namelab.BackColor = System.Drawing.Color.Transparent;
+            this.namelab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.namelab.ForeColor = System.Drawing.Color.White;
+            this.namelab.Location = new System.Drawing.Point(200, 150);
+            this.namelab.Name = "namelab";
+            this.namelab.Size = new System.Drawing.Size(200, 24);
+            this.namelab.Text = "Name";
+            // 
+            // sensorname
+            // 
+            this.sensorname.Location = new System.Drawing.Point(410, 150);
+            this.sensorname.Name = "sensorname";
+            this.sensorname.Size = new System.Drawing.Size(200, 21);
+            this.sensorname.MaxLength = 12;
+            // 
+            // periodlab
+            // 
+            this.periodlab.BackColor = System.Drawing.Color.Transparent;
+            this.periodlab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.periodlab.ForeColor = System.Drawing.Color.White;
+            this.periodlab.Location = new System.Drawing.Point(200, 190);
+            this.periodlab.Name = "periodlab";
+            this.periodlab.Size = new System.Drawing.Size(200, 24);
+            this.periodlab.Text = "Sample every";
+            // 
+            // sampleperiod
+            // 
+            this.sampleperiod.Location = new System.Drawing.Point(410, 190);
+            this.sampleperiod.Name = "sampleperiod";
+            this.sampleperiod.Size = new System.Drawing.Size(150, 21);
+            this.sampleperiod.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.sampleperiod.Items.AddRange(new object[] { "10 Seconds", "30 Seconds", "1 Minute", "5 Minutes", "10 Minutes", "30 Minutes", "1 Hour" });
+            // 
+            // txlab
+            // 
+            this.txlab.BackColor = System.Drawing.Color.Transparent;
+            this.txlab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.txlab.ForeColor = System.Drawing.Color.White;
+            this.txlab.Location = new System.Drawing.Point(200, 230);
+            this.txlab.Name = "txlab";
+            this.txlab.Size = new System.Drawing.Size(200, 24);
+            this.txlab.Text = "Readings per transmission";
+            // 
+            // nosamples
+            // 
+            this.nosamples.Location = new System.Drawing.Point(410, 230);
+            this.nosamples.Name = "nosamples";
+            this.nosamples.Size = new System.Drawing.Size(60, 21);
+            this.nosamples.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.nosamples.Maximum = new decimal(new int[] { 60, 0, 0, 0 });
+            // 
+            // unitlab
+            // 
+            this.unitlab.BackColor = System.Drawing.Color.Transparent;
+            this.unitlab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.unitlab.ForeColor = System.Drawing.Color.White;
+            this.unitlab.Location = new System.Drawing.Point(200, 270);
+            this.unitlab.Name = "unitlab";
+            this.unitlab.Size = new System.Drawing.Size(200, 24);
+            this.unitlab.Text = "Unit";
+            // 
+            // tempc
+            // 
+            this.tempc.Location = new System.Drawing.Point(410, 270);
+            this.tempc.Name = "tempc";
+            this.tempc.Size = new System.Drawing.Size(60, 21);
+            this.tempc.BackColor = System.Drawing.Color.Transparent;
+            this.tempc.ForeColor = System.Drawing.Color.White;
+            this.tempc.Text = "°C";
+            // 
+            // tempf
+            // 
+            this.tempf.Location = new System.Drawing.Point(480, 270);
+            this.tempf.Name = "tempf";
+            this.tempf.Size = new System.Drawing.Size(60, 21);
+            this.tempf.BackColor = System.Drawing.Color.Transparent;
+            this.tempf.ForeColor = System.Drawing.Color.White;
+            this.tempf.Text = "°F";
+            // 
+            // readtimer
+            // 
+            this.readtimer.Enabled = true;
+            this.readtimer.Interval = 500;
+            this.readtimer.Tick += new System.EventHandler(this.readtimer_Tick);
+            // 
+            // settings
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -110,7 +205,15 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.namelab);
+            this.Controls.Add(this.sensorname);
+            this.Controls.Add(this.periodlab);
+            this.Controls.Add(this.sampleperiod);
+            this.Controls.Add(this.txlab);
+            this.Controls.Add(this.nosamples);
+            this.Controls.Add(this.unitlab);
+            this.Controls.Add(this.tempc);
+            this.Controls.Add(this.tempf);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +241,15 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.Label namelab;
+        private System.Windows.Forms.TextBox sensorname;
+        private System.Windows.Forms.Label periodlab;
+        private System.Windows.Forms.ComboBox sampleperiod;
+        private System.Windows.Forms.Label txlab;
+        private System.Windows.Forms.NumericUpDown nosamples;
+        private System.Windows.Forms.Label unitlab;
+        private System.Windows.Forms.RadioButton tempc;
+        private System.Windows.Forms.RadioButton tempf;
+        private System.Windows.Forms.Timer readtimer;
     }
 }

@@ -38,9 +38,23 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            if (sensorname.Text == null || sensorname.Text == "")
+            {
+                MessageBox.Show("You have not entered a name for the sensor", "Missing Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                sensorname.Focus();
+                return;
+            }
+            if (!globalclass.checkValidCharacters(sensorname.Text))
+            {
+                MessageBox.Show("You have not entered a valid sensor name, it must be alphanumeric or the following symbols: -+*#_.()@&", "Invalid Sensor Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                sensorname.Focus();
+                return;
+            }
+            saveglobs();
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
+            m_parent.Cursor = Cursors.WaitCursor;
             m_parent.ff = new FormFreezer(this, m_parent, true);
             m_parent.showcloudlogin();
             nextoff.Visible = true;
@@ -65,6 +79,33 @@ namespace WiFi_TH
             {
                 canceloff.Visible = true;
             }
+        }
+
+        static readonly int[] periods = { 10, 30, 60, 300, 600, 1800, 3600 };
+
+        /// <summary>
+        /// Reads the sensor's present settings (#SG, #AG, #GM) once the page shows.
+        /// </summary>
+        private void readtimer_Tick(object sender, EventArgs e)
+        {
+            readtimer.Enabled = false;
+            m_parent.Cursor = Cursors.WaitCursor;
+            sportfrm.getSensorSettings();
+            sensorname.Text = globalclass.sensorname;
+            int at = Array.IndexOf(periods, globalclass.sampleperiod);
+            sampleperiod.SelectedIndex = at >= 0 ? at : 2;
+            nosamples.Value = Math.Max(nosamples.Minimum, Math.Min(nosamples.Maximum, globalclass.nosamples));
+            tempc.Checked = globalclass.tempunit == 1;
+            tempf.Checked = globalclass.tempunit == 0;
+            m_parent.Cursor = Cursors.Default;
+        }
+
+        private void saveglobs()
+        {
+            globalclass.sensorname = sensorname.Text;
+            globalclass.sampleperiod = periods[sampleperiod.SelectedIndex];
+            globalclass.nosamples = (int)nosamples.Value;
+            globalclass.tempunit = tempc.Checked ? 1 : 0;
         }
     }
 }
