@@ -208,19 +208,18 @@ namespace System.IO.Ports
 
         internal void WriteBytes(byte[] data, int offset, int count)
         {
-            byte[] part = new byte[count];
-            Array.Copy(data, offset, part, 0, count);
-            int done = 0;
-            while (done < count)
+            byte[] rest = new byte[count];
+            Array.Copy(data, offset, rest, 0, count);
+            while (rest.Length > 0)
             {
-                byte[] rest = new byte[count - done];
-                Array.Copy(part, done, rest, 0, rest.Length);
                 int n = (int)write(fd, rest, (IntPtr)rest.Length);
                 if (n < 0)
                 {
                     throw new IOException("Write to " + PortName + " failed (errno " + Marshal.GetLastWin32Error() + ")");
                 }
-                done += n;
+                byte[] left = new byte[rest.Length - n];
+                Array.Copy(rest, n, left, 0, left.Length);
+                rest = left;
             }
         }
 

@@ -7,7 +7,7 @@ namespace WiFi_TH
 {
     public partial class settings : Form
     {
-        private outerwin m_parent = null;
+        protected outerwin m_parent = null;
         private serialportform sportfrm;
 
         public settings(outerwin form1, serialportform sport)
@@ -56,7 +56,7 @@ namespace WiFi_TH
             Thread.Sleep(200);
             m_parent.Cursor = Cursors.WaitCursor;
             m_parent.ff = new FormFreezer(this, m_parent, true);
-            m_parent.showsensorset();
+            shownext();
             nextoff.Visible = true;
         }
 
@@ -65,7 +65,7 @@ namespace WiFi_TH
             backoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
-            m_parent.hidesettings();
+            hideit();
         }
 
         private void canceloff_Click(object sender, EventArgs e)
@@ -98,6 +98,19 @@ namespace WiFi_TH
             tempc.Checked = globalclass.tempunit == 1;
             tempf.Checked = globalclass.tempunit == 0;
             m_parent.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// The page after this one: the alarm settings of the USB set-up.
+        /// </summary>
+        protected virtual void shownext()
+        {
+            m_parent.showsensorset();
+        }
+
+        protected virtual void hideit()
+        {
+            m_parent.hidesettings();
         }
 
         private void saveglobs()

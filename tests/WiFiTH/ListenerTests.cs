@@ -22,29 +22,17 @@ namespace Tests.WiFiTH
 
         public ListenerTests()
         {
-            db = Repo.MakeDb("002_WiFiTH/src/corewifidata.sql", Path.Combine(Repo.TempDir(), "corewifidata.bdf"));
+            db = WiFiTHStart.Start();
+            sdf = WiFiTHStart.LoggerFile;
             Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,oldsampleperiod,nosamples,tempunit,updated,listenerbusy,tempmaxalarm,tempminalarm,humidmaxalarm,humidminalarm,tempmax,tempmin,humidmax,humidmin,tempalarmhold,humidalarmhold,maxsamplestart,dateadded,adaptorname) "
                 + "VALUES (1,1,1,'00.1E.C0.11.22.33','Cold Room','EL-WiFi-TH','3.1',60,60,1,1,0,0,1,1,1,1,8,2,80,20,0,0,0,'2026-12-01 10:00:00','')");
-            W.databits data = new W.databits();
-            Assert.True(data.dataconnect(db, true));
-            data.populateConfig();
-            AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
-            Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
-            // The start's upgrade of the template, as outerwin_Load runs it.
-            Assert.True(W.sqlBits.updateblData());
-            sdf = Path.Combine(Application.StartupPath, "Sensor_00-1E-C0-11-22-33.sdf");
-            File.Delete(sdf);
-            W.sqlBits.sqlconns.Clear();
             // No set-up connection test is waiting for this logger.
             W.globalclass.testmacaddress = "";
         }
 
         public void Dispose()
         {
-            W.sqlBits.sqlconns.Clear();
-            W.globalclass.dbconn.Close();
-            File.Delete(sdf);
-            File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
+            WiFiTHStart.Stop();
         }
 
         /// <summary>

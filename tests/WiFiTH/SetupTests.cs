@@ -17,23 +17,14 @@ namespace Tests.WiFiTH
 
         public SetupTests()
         {
-            db = Repo.MakeDb("002_WiFiTH/src/corewifidata.sql", Path.Combine(Repo.TempDir(), "corewifidata.bdf"));
-            W.databits data = new W.databits();
-            Assert.True(data.dataconnect(db, true));
-            data.populateConfig();
-            AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
-            Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
-            Assert.True(W.sqlBits.updateblData());
+            db = WiFiTHStart.Start();
             sport.Show();
         }
 
         public void Dispose()
         {
             sport.Close();
-            W.sqlBits.sqlconns.Clear();
-            W.globalclass.dbconn.Close();
-            File.Delete(Path.Combine(Application.StartupPath, "Sensor_00-1E-C0-11-22-33.sdf"));
-            File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
+            WiFiTHStart.Stop();
         }
 
         /// <summary>
@@ -63,7 +54,7 @@ namespace Tests.WiFiTH
                 Assert.Contains("\"SC\": \"" + settings + "\"", logger.State);
                 Assert.Equal("ColdRoom", Repo.Scalar(db, "select sensorname from sensors where macaddress = '00.1E.C0.11.22.33'"));
                 Assert.Equal(8.0, Convert.ToDouble(Repo.Scalar(db, "select tempmax from sensors")));
-                Assert.True(File.Exists(Path.Combine(Application.StartupPath, "Sensor_00-1E-C0-11-22-33.sdf")));
+                Assert.True(File.Exists(WiFiTHStart.LoggerFile));
             }
         }
 
