@@ -195,9 +195,13 @@ namespace DataStandIn
 
         public static void Fill(SqliteCommand cmd, DataSet ds)
         {
-            DataTable table = new DataTable(ds.Tables.Count == 0 ? "Table" : "Table" + ds.Tables.Count);
+            // As a data adapter does: the rows go into the set's "Table", made when it has none.
+            DataTable table = ds.Tables["Table"];
+            if (table == null)
+            {
+                table = ds.Tables.Add("Table");
+            }
             Fill(cmd, table);
-            ds.Tables.Add(table);
         }
 
         public static void Fill(SqliteCommand cmd, DataTable dt)

@@ -27,7 +27,7 @@ CREATE TABLE sensors (
     rssi INT DEFAULT 0, battery INT DEFAULT 0, updated INT DEFAULT 0, alertvol INT DEFAULT 0, alerttone INT DEFAULT 0, alertmute INT DEFAULT 0,
     errorcode TINYINT DEFAULT 0, resetalarm TINYINT DEFAULT 0, listenerbusy TINYINT DEFAULT 0, maxsamplestart INT DEFAULT 0,
     tempmax DOUBLE DEFAULT 0, tempmin DOUBLE DEFAULT 0, tempmin_label DOUBLE DEFAULT 0, tempmax_label DOUBLE DEFAULT 0, humidmin_label DOUBLE DEFAULT 0, humidmax_label DOUBLE DEFAULT 0,
-    humidmax SINGLE DEFAULT 0, humidmin SINGLE DEFAULT 0, temperature SINGLE, humidity INT,
+    humidmax SINGLE DEFAULT 0, humidmin SINGLE DEFAULT 0, temperature SINGLE, humidity SINGLE,
     alarmon BIT DEFAULT 0, insync BIT DEFAULT 0, noprobe BIT DEFAULT 0, isAlert BIT DEFAULT 0, visualalert BIT DEFAULT 0
 );
 CREATE TABLE sensorsup (

@@ -2040,7 +2040,7 @@ namespace WiFi_TH
                 if ((!useSQL && (file.ToLower().Contains("sensor" + sensorid.ToString()) || file.ToLower().Contains("oldsensor" + sensorid.ToString()))) || (useSQL && (file.ToLower().Contains("sensor" + macaddress.ToLower()) || file.ToLower().Contains("oldsensor" + macaddress.ToLower()))))
                 {
                     // Only the file name is kept, so the file lands directly in archiveFolder.
-                    string filename = file.Substring(file.LastIndexOf("\\") + 1);
+                    string filename = Path.GetFileName(file);
                     try
                     {
                         File.Move(file, archiveFolder + "\\" + filename);

@@ -118,8 +118,8 @@ namespace WiFi_TH
             this.label4.BackColor = System.Drawing.Color.Transparent;
             this.label4.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label4.ForeColor = System.Drawing.Color.White;
-            this.label4.Location = new System.Drawing.Point(40, 3);
-            this.label4.Size = new System.Drawing.Size(200, 18);
+            this.label4.Location = new System.Drawing.Point(72, 3);
+            this.label4.Size = new System.Drawing.Size(120, 18);
             this.label4.Text = "Sensor";
             this.label4.Name = "label4";
             // 
@@ -128,8 +128,8 @@ namespace WiFi_TH
             this.label5.BackColor = System.Drawing.Color.Transparent;
             this.label5.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label5.ForeColor = System.Drawing.Color.White;
-            this.label5.Location = new System.Drawing.Point(250, 3);
-            this.label5.Size = new System.Drawing.Size(100, 18);
+            this.label5.Location = new System.Drawing.Point(450, 3);
+            this.label5.Size = new System.Drawing.Size(90, 18);
             this.label5.Text = "Temperature";
             this.label5.Name = "label5";
             // 
@@ -138,7 +138,7 @@ namespace WiFi_TH
             this.label6.BackColor = System.Drawing.Color.Transparent;
             this.label6.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label6.ForeColor = System.Drawing.Color.White;
-            this.label6.Location = new System.Drawing.Point(350, 3);
+            this.label6.Location = new System.Drawing.Point(540, 3);
             this.label6.Size = new System.Drawing.Size(80, 18);
             this.label6.Text = "Humidity";
             this.label6.Name = "label6";
@@ -148,7 +148,7 @@ namespace WiFi_TH
             this.label7.BackColor = System.Drawing.Color.Transparent;
             this.label7.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label7.ForeColor = System.Drawing.Color.White;
-            this.label7.Location = new System.Drawing.Point(430, 3);
+            this.label7.Location = new System.Drawing.Point(355, 3);
             this.label7.Size = new System.Drawing.Size(60, 18);
             this.label7.Text = "Alarm";
             this.label7.Name = "label7";
@@ -158,8 +158,8 @@ namespace WiFi_TH
             this.label8.BackColor = System.Drawing.Color.Transparent;
             this.label8.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label8.ForeColor = System.Drawing.Color.White;
-            this.label8.Location = new System.Drawing.Point(490, 3);
-            this.label8.Size = new System.Drawing.Size(70, 18);
+            this.label8.Location = new System.Drawing.Point(290, 3);
+            this.label8.Size = new System.Drawing.Size(60, 18);
             this.label8.Text = "Battery";
             this.label8.Name = "label8";
             // 
@@ -168,7 +168,7 @@ namespace WiFi_TH
             this.label9.BackColor = System.Drawing.Color.Transparent;
             this.label9.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label9.ForeColor = System.Drawing.Color.White;
-            this.label9.Location = new System.Drawing.Point(5, 3);
+            this.label9.Location = new System.Drawing.Point(14, 3);
             this.label9.Size = new System.Drawing.Size(110, 18);
             this.label9.Text = "Next Reading";
             this.label9.Name = "label9";
@@ -178,8 +178,8 @@ namespace WiFi_TH
             this.label13.BackColor = System.Drawing.Color.Transparent;
             this.label13.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label13.ForeColor = System.Drawing.Color.White;
-            this.label13.Location = new System.Drawing.Point(5, 3);
-            this.label13.Size = new System.Drawing.Size(60, 18);
+            this.label13.Location = new System.Drawing.Point(80, 3);
+            this.label13.Size = new System.Drawing.Size(54, 18);
             this.label13.Text = "Signal";
             this.label13.Visible = false;
             this.label13.Name = "label13";
@@ -189,7 +189,7 @@ namespace WiFi_TH
             this.label14.BackColor = System.Drawing.Color.Transparent;
             this.label14.Font = new System.Drawing.Font("Franklin Gothic Medium", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label14.ForeColor = System.Drawing.Color.White;
-            this.label14.Location = new System.Drawing.Point(70, 3);
+            this.label14.Location = new System.Drawing.Point(14, 3);
             this.label14.Size = new System.Drawing.Size(110, 18);
             this.label14.Text = "Status";
             this.label14.Visible = false;
@@ -199,14 +199,14 @@ namespace WiFi_TH
             // 
             this.normalheadings.BackColor = System.Drawing.Color.Transparent;
             this.normalheadings.Location = new System.Drawing.Point(23, 50);
-            this.normalheadings.Size = new System.Drawing.Size(560, 22);
+            this.normalheadings.Size = new System.Drawing.Size(620, 22);
             this.normalheadings.Name = "normalheadings";
             // 
             // listhead
             // 
             this.listhead.BackColor = System.Drawing.Color.Transparent;
-            this.listhead.Location = new System.Drawing.Point(583, 50);
-            this.listhead.Size = new System.Drawing.Size(194, 22);
+            this.listhead.Location = new System.Drawing.Point(643, 50);
+            this.listhead.Size = new System.Drawing.Size(134, 22);
             this.listhead.Name = "listhead";
             // 
             // innerPanel
