@@ -186,6 +186,9 @@ class Sender(threading.Thread):
             self.in_sync = True
         elif len(reply) >= 24:
             st['acks'] = st.get('acks', 0) + 1
+            # Status bit 20 of the acknowledge: the user reset the alarm.
+            if (struct.unpack('<I', reply[12:16])[0] >> 20) & 1:
+                st['alarmresets'] = st.get('alarmresets', 0) + 1
         self.logger.save()
 
     def run(self):

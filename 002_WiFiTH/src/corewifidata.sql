@@ -1,6 +1,6 @@
 -- The data file corewifidata.bdf, as the build makes it beside WiFi_TH.exe. Column types follow the Jet
 -- types the code reads (Long = INT, Byte = TINYINT, Yes/No = BIT, Single, Double, Date/Time); number columns default
--- to 0 as Access number fields do, but the latest temperature and humidity, which stay empty until a reading. The config row
+-- to 0 as Access number fields do, but the latest temperature and humidity, which stay empty until a reading, and the alarm labels, set only when a logger reports its own. The config row
 -- also holds the Cloud service address and the Cloud listener the loggers are sent to (this machine).
 CREATE TABLE config (
     configid INTEGER PRIMARY KEY,
@@ -26,7 +26,7 @@ CREATE TABLE sensors (
     probetype INT DEFAULT 0, probetype2 INT DEFAULT 0, alarmdelay INT DEFAULT 0, channel2alarmdelay INT DEFAULT 0, audit INT DEFAULT 0, maxnoprobes INT DEFAULT 0,
     rssi INT DEFAULT 0, battery INT DEFAULT 0, updated INT DEFAULT 0, alertvol INT DEFAULT 0, alerttone INT DEFAULT 0, alertmute INT DEFAULT 0,
     errorcode TINYINT DEFAULT 0, resetalarm TINYINT DEFAULT 0, listenerbusy TINYINT DEFAULT 0, maxsamplestart INT DEFAULT 0,
-    tempmax DOUBLE DEFAULT 0, tempmin DOUBLE DEFAULT 0, tempmin_label DOUBLE DEFAULT 0, tempmax_label DOUBLE DEFAULT 0, humidmin_label DOUBLE DEFAULT 0, humidmax_label DOUBLE DEFAULT 0,
+    tempmax DOUBLE DEFAULT 0, tempmin DOUBLE DEFAULT 0, tempmin_label DOUBLE, tempmax_label DOUBLE, humidmin_label DOUBLE, humidmax_label DOUBLE,
     humidmax SINGLE DEFAULT 0, humidmin SINGLE DEFAULT 0, temperature SINGLE, humidity SINGLE,
     alarmon BIT DEFAULT 0, insync BIT DEFAULT 0, noprobe BIT DEFAULT 0, isAlert BIT DEFAULT 0, visualalert BIT DEFAULT 0
 );
@@ -35,7 +35,7 @@ CREATE TABLE sensorsup (
     sampleperiod INT DEFAULT 0, nosamples INT DEFAULT 0, tempminalarm INT DEFAULT 0, tempmin DOUBLE DEFAULT 0, tempmaxalarm INT DEFAULT 0, tempmax DOUBLE DEFAULT 0,
     humidminalarm INT DEFAULT 0, humidmin SINGLE DEFAULT 0, humidmaxalarm INT DEFAULT 0, humidmax SINGLE DEFAULT 0, tempalarmhold INT DEFAULT 0, humidalarmhold INT DEFAULT 0,
     probetype INT DEFAULT 0, probetype2 INT DEFAULT 0, audit INT DEFAULT 0, alarmdelay INT DEFAULT 0, channel2alarmdelay INT DEFAULT 0,
-    tempmin_label DOUBLE DEFAULT 0, tempmax_label DOUBLE DEFAULT 0, humidmin_label DOUBLE DEFAULT 0, humidmax_label DOUBLE DEFAULT 0,
+    tempmin_label DOUBLE, tempmax_label DOUBLE, humidmin_label DOUBLE, humidmax_label DOUBLE,
     ch1name VARCHAR(255), ch2name VARCHAR(255), alertVol INT DEFAULT 0, alerttone INT DEFAULT 0, visualalert BIT DEFAULT 0, alertmute INT DEFAULT 0
 );
 CREATE TABLE oldsensors (sensorid INT, sensorname VARCHAR(255), tempunit INT);

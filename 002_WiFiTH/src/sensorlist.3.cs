@@ -96,6 +96,12 @@ namespace WiFi_TH
 
         private void sensorrow_click(object sender, EventArgs e)
         {
+            // On Windows a right button's click does not reach the row, whose menu has opened over
+            // it; Mono raises it, so it is passed over here and the row stays as the press left it.
+            if (e is MouseEventArgs && ((MouseEventArgs)e).Button == MouseButtons.Right)
+            {
+                return;
+            }
             int num = 0;
             try
             {
