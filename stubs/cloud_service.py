@@ -6,7 +6,8 @@ http://127.0.0.1:8080) and keeps its accounts and the sensors registered with th
 
     python3 stubs/cloud_service.py [--port 8080] [--dir /tmp/wifith-cloud]
 
-Known account: user@example.com / secret (user id 12, account id 34).
+Known account: user@example.com / secret (user id 12, account id 34). As the web proxy the program is started with
+(http_proxy=http://127.0.0.1:8080), it also answers GET for any outside page, which the Cloud set-up's online check opens.
 """
 import argparse, json, os, re
 from http.server import BaseHTTPRequestHandler, HTTPServer
@@ -70,6 +71,16 @@ class Service:
         return ''
 
 class Handler(BaseHTTPRequestHandler):
+    def do_GET(self):
+        # Run as the PC's web proxy (http_proxy), it answers the pages of outside web sites as they would, so that
+        # the program's check that the PC is online passes on a machine without the internet.
+        page = b'<html><body>online</body></html>'
+        self.send_response(200)
+        self.send_header('Content-Type', 'text/html')
+        self.send_header('Content-Length', str(len(page)))
+        self.end_headers()
+        self.wfile.write(page)
+
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('utf-8')
         method = self.headers.get('SOAPAction', '').strip('"').rsplit('/', 1)[-1]

@@ -23,6 +23,7 @@ namespace Tests.WiFiTH
             Assert.True(data.dataconnect(db, true));
             data.populateConfig();
             AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
+            File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
             Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
             Assert.True(W.sqlBits.updateblData());
             File.Delete(LoggerFile);
