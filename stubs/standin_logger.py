@@ -92,7 +92,8 @@ class Logger:
                 return '#AN:2'
             return '#AN:1:' + self.address()
         if code == 'SG':
-            sc = self.state['settings'].get('SC') or 'Logger,60,1,30,0,80,20,0,0,0,0,1,0,0'
+            # An alert module's settings: name, sound, volume, visual alert, snooze, mute.
+            sc = self.state['settings'].get('SC') or ('Alert,1,5,1,0,0' if self.state['model'].endswith('3001') else 'Logger,60,1,30,0,80,20,0,0,0,0,1,0,0')
             return '#SG:1:' + sc
         if code == 'AG':
             return '#AG:1:%s,0,0,0,%s,%s' % (arg or '1', self.state['settings'].get('delay', '0'), self.state['settings'].get('delay', '0'))

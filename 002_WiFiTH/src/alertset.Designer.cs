@@ -34,7 +34,10 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.mutelab = new System.Windows.Forms.Label();
+            this.alertmute = new System.Windows.Forms.NumericUpDown();
+            this.snoozelab = new System.Windows.Forms.Label();
+            this.alertsnooze = new System.Windows.Forms.NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -48,7 +51,7 @@ namespace WiFi_TH
             this.label1.Location = new System.Drawing.Point(100, 30);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(600, 31);
-            this.label1.Text = "ALERT PAIRING";
+            this.label1.Text = "ALERT TIMES";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label2
@@ -59,7 +62,7 @@ namespace WiFi_TH
             this.label2.Location = new System.Drawing.Point(100, 70);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(600, 44);
-            this.label2.Text = "Choose the loggers this sensor alerts for";
+            this.label2.Text = "Choose how long the sensor stays muted and how long a snooze lasts";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // canceloff
@@ -97,7 +100,42 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
+            // 
+            // mutelab
+            // 
+            this.mutelab.BackColor = System.Drawing.Color.Transparent;
+            this.mutelab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.mutelab.ForeColor = System.Drawing.Color.White;
+            this.mutelab.Location = new System.Drawing.Point(200, 170);
+            this.mutelab.Name = "mutelab";
+            this.mutelab.Size = new System.Drawing.Size(200, 24);
+            this.mutelab.Text = "Mute (minutes)";
+            // 
+            // alertmute
+            // 
+            this.alertmute.Location = new System.Drawing.Point(410, 170);
+            this.alertmute.Name = "alertmute";
+            this.alertmute.Size = new System.Drawing.Size(60, 21);
+            this.alertmute.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.alertmute.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
+            // 
+            // snoozelab
+            // 
+            this.snoozelab.BackColor = System.Drawing.Color.Transparent;
+            this.snoozelab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.snoozelab.ForeColor = System.Drawing.Color.White;
+            this.snoozelab.Location = new System.Drawing.Point(200, 210);
+            this.snoozelab.Name = "snoozelab";
+            this.snoozelab.Size = new System.Drawing.Size(200, 24);
+            this.snoozelab.Text = "Snooze (minutes)";
+            // 
+            // alertsnooze
+            // 
+            this.alertsnooze.Location = new System.Drawing.Point(410, 210);
+            this.alertsnooze.Name = "alertsnooze";
+            this.alertsnooze.Size = new System.Drawing.Size(60, 21);
+            this.alertsnooze.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.alertsnooze.Maximum = new decimal(new int[] { 1440, 0, 0, 0 });
             // 
             // alertset
             // 
@@ -110,7 +148,11 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.mutelab);
+            this.Controls.Add(this.alertmute);
+            this.Controls.Add(this.snoozelab);
+            this.Controls.Add(this.alertsnooze);
+            this.Load += new System.EventHandler(this.alertset_Load);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +180,9 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.Label mutelab;
+        private System.Windows.Forms.NumericUpDown alertmute;
+        private System.Windows.Forms.Label snoozelab;
+        private System.Windows.Forms.NumericUpDown alertsnooze;
     }
 }

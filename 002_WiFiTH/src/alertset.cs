@@ -38,6 +38,8 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            globalclass.alertmute = (int)alertmute.Value;
+            globalclass.alertsnooze = (int)alertsnooze.Value;
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
@@ -65,6 +67,12 @@ namespace WiFi_TH
             {
                 canceloff.Visible = true;
             }
+        }
+
+        private void alertset_Load(object sender, EventArgs e)
+        {
+            alertmute.Value = Math.Max(alertmute.Minimum, Math.Min(alertmute.Maximum, globalclass.alertmute));
+            alertsnooze.Value = Math.Max(alertsnooze.Minimum, Math.Min(alertsnooze.Maximum, globalclass.alertsnooze));
         }
     }
 }

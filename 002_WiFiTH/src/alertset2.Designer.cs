@@ -34,7 +34,7 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.loggers = new System.Windows.Forms.CheckedListBox();
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -48,7 +48,7 @@ namespace WiFi_TH
             this.label1.Location = new System.Drawing.Point(100, 30);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(600, 31);
-            this.label1.Text = "ALERT OPTIONS";
+            this.label1.Text = "PAIR SENSORS";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // label2
@@ -59,7 +59,7 @@ namespace WiFi_TH
             this.label2.Location = new System.Drawing.Point(100, 70);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(600, 44);
-            this.label2.Text = "Choose how the sensor mutes and snoozes its alert";
+            this.label2.Text = "Choose the loggers whose alarms the sensor sounds";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // canceloff
@@ -97,7 +97,14 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
+            // 
+            // loggers
+            // 
+            this.loggers.Location = new System.Drawing.Point(200, 150);
+            this.loggers.Name = "loggers";
+            this.loggers.Size = new System.Drawing.Size(400, 21);
+            this.loggers.CheckOnClick = true;
+            this.loggers.Size = new System.Drawing.Size(400, 200);
             // 
             // alertset2
             // 
@@ -110,7 +117,8 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.loggers);
+            this.Load += new System.EventHandler(this.alertset2_Load);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +146,6 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.CheckedListBox loggers;
     }
 }

@@ -2,12 +2,16 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
 
 namespace WiFi_TH
 {
     public partial class alertset2 : Form
     {
         private outerwin m_parent = null;
+        private List<string> mac = new List<string>();
 
         public alertset2(outerwin form1)
         {
@@ -36,6 +40,12 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            List<string> macs = new List<string>();
+            foreach (int at in loggers.CheckedIndices)
+            {
+                macs.Add(mac[at]);
+            }
+            globalclass.attachedsensors = string.Join(",", macs.ToArray());
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
@@ -62,6 +72,27 @@ namespace WiFi_TH
             if (!m_parent.cancelit())
             {
                 canceloff.Visible = true;
+            }
+        }
+
+        /// <summary>
+        /// Lists the loggers in the data file, those already paired (attachedsensors) checked.
+        /// </summary>
+        private void alertset2_Load(object sender, EventArgs e)
+        {
+            DataTable dt = new DataTable();
+            OleDbDataAdapter da = new OleDbDataAdapter("SELECT sensorname, macaddress, sensortype from sensors order by so", globalclass.dbconn);
+            da.Fill(dt);
+            da.Dispose();
+            string paired = "," + (globalclass.attachedsensors ?? "") + ",";
+            foreach (DataRow dr in dt.Rows)
+            {
+                if (dr["sensortype"].ToString().ToLower().Contains("alert"))
+                {
+                    continue;
+                }
+                mac.Add(dr["macaddress"].ToString());
+                loggers.Items.Add(dr["sensorname"] + "  (" + dr["macaddress"] + ")", paired.Contains("," + dr["macaddress"] + ","));
             }
         }
     }

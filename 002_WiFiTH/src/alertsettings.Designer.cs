@@ -34,7 +34,16 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.namelab = new System.Windows.Forms.Label();
+            this.sensorname = new System.Windows.Forms.TextBox();
+            this.audioalert = new System.Windows.Forms.CheckBox();
+            this.soundlab = new System.Windows.Forms.Label();
+            this.alertsound = new System.Windows.Forms.ComboBox();
+            this.vollab = new System.Windows.Forms.Label();
+            this.alertvol = new System.Windows.Forms.NumericUpDown();
+            this.visualalert = new System.Windows.Forms.CheckBox();
+            this.testsound = new System.Windows.Forms.Button();
+            this.readtimer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -97,7 +106,91 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
+            // 
+            // namelab
+            // 
+            this.namelab.BackColor = System.Drawing.Color.Transparent;
+            this.namelab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.namelab.ForeColor = System.Drawing.Color.White;
+            this.namelab.Location = new System.Drawing.Point(200, 150);
+            this.namelab.Name = "namelab";
+            this.namelab.Size = new System.Drawing.Size(200, 24);
+            this.namelab.Text = "Name";
+            // 
+            // sensorname
+            // 
+            this.sensorname.Location = new System.Drawing.Point(410, 150);
+            this.sensorname.Name = "sensorname";
+            this.sensorname.Size = new System.Drawing.Size(200, 21);
+            this.sensorname.MaxLength = 12;
+            // 
+            // audioalert
+            // 
+            this.audioalert.Location = new System.Drawing.Point(410, 190);
+            this.audioalert.Name = "audioalert";
+            this.audioalert.Size = new System.Drawing.Size(200, 21);
+            this.audioalert.BackColor = System.Drawing.Color.Transparent;
+            this.audioalert.ForeColor = System.Drawing.Color.White;
+            this.audioalert.Text = "Audio alert";
+            // 
+            // soundlab
+            // 
+            this.soundlab.BackColor = System.Drawing.Color.Transparent;
+            this.soundlab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.soundlab.ForeColor = System.Drawing.Color.White;
+            this.soundlab.Location = new System.Drawing.Point(200, 230);
+            this.soundlab.Name = "soundlab";
+            this.soundlab.Size = new System.Drawing.Size(200, 24);
+            this.soundlab.Text = "Sound";
+            // 
+            // alertsound
+            // 
+            this.alertsound.Location = new System.Drawing.Point(410, 230);
+            this.alertsound.Name = "alertsound";
+            this.alertsound.Size = new System.Drawing.Size(150, 21);
+            this.alertsound.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.alertsound.Items.AddRange(new object[] { "Audio 1", "Audio 2", "Audio 3", "Audio 4", "Audio 5" });
+            // 
+            // vollab
+            // 
+            this.vollab.BackColor = System.Drawing.Color.Transparent;
+            this.vollab.Font = new System.Drawing.Font("Franklin Gothic Medium", 11.25F);
+            this.vollab.ForeColor = System.Drawing.Color.White;
+            this.vollab.Location = new System.Drawing.Point(200, 270);
+            this.vollab.Name = "vollab";
+            this.vollab.Size = new System.Drawing.Size(200, 24);
+            this.vollab.Text = "Volume";
+            // 
+            // alertvol
+            // 
+            this.alertvol.Location = new System.Drawing.Point(410, 270);
+            this.alertvol.Name = "alertvol";
+            this.alertvol.Size = new System.Drawing.Size(60, 21);
+            this.alertvol.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.alertvol.Maximum = new decimal(new int[] { 10, 0, 0, 0 });
+            // 
+            // visualalert
+            // 
+            this.visualalert.Location = new System.Drawing.Point(410, 310);
+            this.visualalert.Name = "visualalert";
+            this.visualalert.Size = new System.Drawing.Size(200, 21);
+            this.visualalert.BackColor = System.Drawing.Color.Transparent;
+            this.visualalert.ForeColor = System.Drawing.Color.White;
+            this.visualalert.Text = "Visual alert";
+            // 
+            // testsound
+            // 
+            this.testsound.Location = new System.Drawing.Point(580, 230);
+            this.testsound.Name = "testsound";
+            this.testsound.Size = new System.Drawing.Size(100, 21);
+            this.testsound.Text = "Test Sound";
+            this.testsound.Click += new System.EventHandler(this.testsound_Click);
+            // 
+            // readtimer
+            // 
+            this.readtimer.Enabled = true;
+            this.readtimer.Interval = 500;
+            this.readtimer.Tick += new System.EventHandler(this.readtimer_Tick);
             // 
             // alertsettings
             // 
@@ -110,7 +203,15 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.namelab);
+            this.Controls.Add(this.sensorname);
+            this.Controls.Add(this.audioalert);
+            this.Controls.Add(this.soundlab);
+            this.Controls.Add(this.alertsound);
+            this.Controls.Add(this.vollab);
+            this.Controls.Add(this.alertvol);
+            this.Controls.Add(this.visualalert);
+            this.Controls.Add(this.testsound);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +239,15 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.Label namelab;
+        private System.Windows.Forms.TextBox sensorname;
+        private System.Windows.Forms.CheckBox audioalert;
+        private System.Windows.Forms.Label soundlab;
+        private System.Windows.Forms.ComboBox alertsound;
+        private System.Windows.Forms.Label vollab;
+        private System.Windows.Forms.NumericUpDown alertvol;
+        private System.Windows.Forms.CheckBox visualalert;
+        private System.Windows.Forms.Button testsound;
+        private System.Windows.Forms.Timer readtimer;
     }
 }

@@ -38,6 +38,19 @@ namespace WiFi_TH
 
         private void nextoff_Click(object sender, EventArgs e)
         {
+            if (sensorname.Text == null || sensorname.Text == "")
+            {
+                MessageBox.Show("You have not entered a name for the sensor", "Missing Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                sensorname.Focus();
+                return;
+            }
+            if (!globalclass.checkValidCharacters(sensorname.Text))
+            {
+                MessageBox.Show("You have not entered a valid sensor name, it must be alphanumeric or the following symbols: -+*#_.()@&", "Invalid Sensor Name", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                sensorname.Focus();
+                return;
+            }
+            saveglobs();
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
@@ -65,6 +78,44 @@ namespace WiFi_TH
             {
                 canceloff.Visible = true;
             }
+        }
+
+        /// <summary>
+        /// Reads the module's present settings (#SG) once the page shows.
+        /// </summary>
+        private void readtimer_Tick(object sender, EventArgs e)
+        {
+            readtimer.Enabled = false;
+            m_parent.Cursor = Cursors.WaitCursor;
+            sportfrm.getSensorSettings();
+            sensorname.Text = globalclass.sensorname;
+            audioalert.Checked = globalclass.audioalert;
+            alertsound.SelectedIndex = Math.Max(0, alertsound.Items.IndexOf(globalclass.alertsound));
+            alertvol.Value = Math.Max(alertvol.Minimum, Math.Min(alertvol.Maximum, globalclass.alertvol));
+            visualalert.Checked = globalclass.visualalert;
+            m_parent.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// The module plays the chosen sound at the chosen volume (#TA).
+        /// </summary>
+        private void testsound_Click(object sender, EventArgs e)
+        {
+            m_parent.Cursor = Cursors.WaitCursor;
+            if (!sportfrm.runAudioTest(alertsound.Text.Replace("Audio", "").Trim(), alertvol.Value.ToString()))
+            {
+                MessageBox.Show("The sound could not be played, please check the connection", "Test Sound", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            m_parent.Cursor = Cursors.Default;
+        }
+
+        private void saveglobs()
+        {
+            globalclass.sensorname = sensorname.Text;
+            globalclass.audioalert = audioalert.Checked;
+            globalclass.alertsound = alertsound.Text;
+            globalclass.alertvol = (int)alertvol.Value;
+            globalclass.visualalert = visualalert.Checked;
         }
     }
 }

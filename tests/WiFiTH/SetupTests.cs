@@ -59,6 +59,41 @@ namespace Tests.WiFiTH
         }
 
         /// <summary>
+        /// An alert module (model P3001) over USB, found by the network scan's version check: its
+        /// test sound (#TA), then the pairing save, which
+        /// sends the settings and pairing commands and keeps the module's sound, volume and mute in
+        /// its sensors row.
+        /// </summary>
+        [Fact]
+        public void AlertSave_PlaysTheTestSoundAndKeepsTheModulesSettings()
+        {
+            using (StandInLogger logger = new StandInLogger("--model P3001 --fw 1.40"))
+            {
+                W.globalclass.ssid = "HomeNet";
+                W.globalclass.networkadaptor = "";
+                Assert.True(sport.runPluginTest(logger.Port));
+                Assert.True(sport.runNetworkScan());
+                Assert.Equal("EL-WiFi-ALERT", W.globalclass.sensortype);
+                // The alert pages: the module's settings are read, then changed and paired.
+                Assert.True(sport.getSensorSettings());
+                Assert.Equal("Audio 1", W.globalclass.alertsound);
+                W.globalclass.sensorname = "Buzzer";
+                W.globalclass.alertsound = "Audio 3";
+                W.globalclass.alertvol = 7;
+                W.globalclass.visualalert = true;
+                W.globalclass.alertmute = 15;
+                W.globalclass.attachedsensors = "00.1E.C0.44.55.66";
+                Assert.True(sport.runAudioTest("3", "7"));
+                Assert.Contains("\"TA\": \"3,7\"", logger.State);
+                Assert.True(sport.runAlertSave("0", "Buzzer,3,7,1,0,15"));
+                Assert.Contains("\"SC\": \"Buzzer,3,7,1,0,15\"", logger.State);
+                Assert.Contains("#SK", logger.State);
+                Assert.Equal("Buzzer", Repo.Scalar(db, "select sensorname from sensors where sensortype = 'EL-WiFi-ALERT'"));
+                Assert.Equal("7,3,15", Repo.Scalar(db, "select alertvol || ',' || alerttone || ',' || alertmute from sensors"));
+            }
+        }
+
+        /// <summary>
         /// The reply rules every wait rests on: #CT is acknowledged and the command sent again, an
         /// error reply fails the step, and the cancel box ends a wait.
         /// </summary>
