@@ -155,6 +155,12 @@ class Sender(threading.Thread):
         period = int(sc[1]) if len(sc) > 1 and sc[1].isdigit() else 60
         return name, period
 
+    def alert_packet(self):
+        """An alert module's message in the new protocol (type 10): a header, then its data blocks, here the MAC."""
+        mac = bytes(int(x, 16) for x in self.logger.state['mac'].replace(':', '.').split('.'))
+        p = b'CT' + bytes([48, 1]) + bytes(6) + bytes([10, self.msg_no & 0xff]) + struct.pack('<I', 0)
+        return p + bytes([1]) + struct.pack('<h', -32762) + bytes([6]) + mac
+
     def packet(self, samples):
         st = self.logger.state
         name, period = self.settings()
@@ -171,7 +177,21 @@ class Sender(threading.Thread):
 
     def answer(self, reply):
         st = self.logger.state
-        if len(reply) >= 46:
+        if len(reply) > 10 and reply[10] == 10:
+            # The new protocol's reply: the name block (0x8008) and the alert block (0x8019: six unused bytes, then
+            # sound, volume, visual alert, two unused, mute) carry the settings changed on the PC.
+            got = {}
+            at = reply.find(bytes([8, 128, 11]))
+            if at >= 0:
+                got['name'] = reply[at + 3:reply.index(0, at + 3)].decode('ascii', 'replace')
+            at = reply.find(bytes([25, 128, 12, 13, 0]))
+            if at >= 0:
+                got.update({'alerttone': reply[at + 11], 'alertvol': reply[at + 12], 'visualalert': reply[at + 13],
+                            'alertmute': struct.unpack('<H', reply[at + 16:at + 18])[0]})
+            st['acks'] = st.get('acks', 0) + 1
+            if got:
+                st['received'] = got
+        elif len(reply) >= 46:
             # The settings reply: name, sample period, transmit rate, alarm levels. A new session starts with them.
             name = reply[24:36].split(b'\0')[0].decode('ascii', 'replace')
             period, tx = struct.unpack('<HH', reply[36:40])
@@ -199,7 +219,7 @@ class Sender(threading.Thread):
                 self.temp += random.uniform(-0.3, 0.3)
                 self.hum = min(99, max(1, self.hum + random.uniform(-1, 1)))
                 samples.append((self.temp, self.hum))
-            pkt = self.packet(samples)
+            pkt = self.alert_packet() if self.logger.state['model'].endswith('3001') else self.packet(samples)
             ds = self.logger.state['settings'].get('DS', '')
             try:
                 if ds:

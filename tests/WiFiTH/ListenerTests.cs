@@ -219,6 +219,62 @@ namespace Tests.WiFiTH
             }
         }
 
+        /// <summary>
+        /// Changing an alert module's settings over WiFi: wifisuccess stores them for the module,
+        /// and the listener's answer to its next message (new protocol, type 10) carries them in
+        /// the alert block (0x8019), after which the module's row holds them.
+        /// </summary>
+        [Fact]
+        public void WifiAlertSettings_SentInTheNextNewProtocolReply()
+        {
+            Repo.Scalar(db, "UPDATE sensors SET sensortype = 'EL-WiFi-ALERT', alertvol = 5, alerttone = 1, visualalert = 0, alertmute = 0");
+            W.globalclass.sensortype = "el-wifi-alert";
+            W.globalclass.sensorlistvals = "1";
+            W.globalclass.sensorname = "Buzzer";
+            W.globalclass.audioalert = true;
+            W.globalclass.alertsound = "Audio 2";
+            W.globalclass.alertvol = 9;
+            W.globalclass.visualalert = true;
+            W.globalclass.alertmute = 30;
+            W.outerwin main = new W.outerwin();
+            W.wifisuccess store = new W.wifisuccess(main);
+            store.Show();
+            Answer(() => Convert.ToInt32(Repo.Scalar(db, "select count(*) from sensorsup")) == 1 ? new byte[0] : null);
+            store.Close();
+
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            try
+            {
+                using (UdpClient module = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    byte[] p = new byte[26];
+                    p[0] = (byte)'C'; p[1] = (byte)'T'; p[2] = 48; p[3] = 1; p[10] = 10; p[11] = 3;
+                    // One data block: the module's MAC (0x8006).
+                    p[16] = 1; p[17] = 0x06; p[18] = 0x80; p[19] = 6;
+                    mac.CopyTo(p, 20);
+                    module.Send(p, p.Length, new IPEndPoint(IPAddress.Loopback, 8010));
+                    byte[] reply = Answer(() => module.Available > 0 ? module.Receive(ref from) : null);
+                    Assert.NotNull(reply);
+                    Assert.Equal(mac, new ArraySegment<byte>(reply, 4, 6));
+                    int at = -1;
+                    for (int i = 0; i + 18 <= reply.Length && at < 0; i++)
+                        if (reply[i] == 25 && reply[i + 1] == 128 && reply[i + 2] == 12)
+                            at = i;
+                    Assert.True(at > 0);
+                    Assert.Equal(new byte[] { 2, 9, 1 }, new ArraySegment<byte>(reply, at + 11, 3));
+                    Assert.Equal(30, BitConverter.ToUInt16(reply, at + 16));
+                    Assert.Equal(9, Convert.ToInt32(Repo.Scalar(db, "select alertvol from sensors")));
+                    Assert.Equal(0L, Repo.Scalar(db, "select count(*) from sensorsup"));
+                }
+            }
+            finally
+            {
+                udp.Close();
+            }
+        }
+
         [Fact]
         public void Tcp_HandsPacketsToTheListenerAndAnswersOnTheConnection()
         {
