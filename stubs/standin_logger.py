@@ -32,6 +32,14 @@ class Logger:
             json.dump(self.state, f, indent=1)
         os.replace(tmp, self.path)
 
+    def mac(self):
+        """The MAC address as the six bytes the messages carry."""
+        return bytes(int(x, 16) for x in self.state['mac'].replace(':', '.').split('.'))
+
+    def is_alert(self):
+        """An alert module (model code 3001) rather than a logger."""
+        return self.state['model'].endswith('3001')
+
     def address(self):
         """The logger's address on the PC's network: the first global IPv4 network of this machine, host .200."""
         if self.args.ip:
@@ -46,9 +54,8 @@ class Logger:
     def test_packet(self):
         st = self.state
         model = bytes.fromhex(st['model'][-4:])
-        mac = bytes(int(x, 16) for x in st['mac'].replace(':', '.').split('.'))
         now = int(time.time() - time.timezone)
-        p = b'CT' + model + mac + bytes([1, 0]) + struct.pack('<I', (1 << 1) | (10 << 3) | (1 << 13))
+        p = b'CT' + model + self.mac() + bytes([1, 0]) + struct.pack('<I', (1 << 1) | (10 << 3) | (1 << 13))
         p += b'Logger'.ljust(12, b'\0') + struct.pack('<H', 60) + bytes([200, 0]) + struct.pack('<I', 0) + struct.pack('<i', now)
         p += struct.pack('<H', 1) + b'\0\0' + struct.pack('<hBB', 215, 45, 0)
         try:
@@ -93,7 +100,7 @@ class Logger:
             return '#AN:1:' + self.address()
         if code == 'SG':
             # An alert module's settings: name, sound, volume, visual alert, snooze, mute.
-            sc = self.state['settings'].get('SC') or ('Alert,1,5,1,0,0' if self.state['model'].endswith('3001') else 'Logger,60,1,30,0,80,20,0,0,0,0,1,0,0')
+            sc = self.state['settings'].get('SC') or ('Alert,1,5,1,0,0' if self.is_alert() else 'Logger,60,1,30,0,80,20,0,0,0,0,1,0,0')
             return '#SG:1:' + sc
         if code == 'AG':
             return '#AG:1:%s,0,0,0,%s,%s' % (arg or '1', self.state['settings'].get('delay', '0'), self.state['settings'].get('delay', '0'))
@@ -157,18 +164,16 @@ class Sender(threading.Thread):
 
     def alert_packet(self):
         """An alert module's message in the new protocol (type 10): a header, then its data blocks, here the MAC."""
-        mac = bytes(int(x, 16) for x in self.logger.state['mac'].replace(':', '.').split('.'))
         p = b'CT' + bytes([48, 1]) + bytes(6) + bytes([10, self.msg_no & 0xff]) + struct.pack('<I', 0)
-        return p + bytes([1]) + struct.pack('<h', -32762) + bytes([6]) + mac
+        return p + bytes([1]) + struct.pack('<h', -32762) + bytes([6]) + self.logger.mac()
 
     def packet(self, samples):
         st = self.logger.state
         name, period = self.settings()
         model = bytes.fromhex(st['model'][-4:])
-        mac = bytes(int(x, 16) for x in st['mac'].replace(':', '.').split('.'))
         status = (1 << 1) | (10 << 3) | (1 << 13) | ((1 << 18) if self.in_sync else 0)
         now = int(time.time() - time.timezone)
-        p = b'CT' + model + mac + bytes([1, self.msg_no & 0xff]) + struct.pack('<I', status)
+        p = b'CT' + model + self.logger.mac() + bytes([1, self.msg_no & 0xff]) + struct.pack('<I', status)
         p += name.encode('ascii', 'replace')[:12].ljust(12, b'\0') + struct.pack('<H', period) + bytes([200, 0])
         p += struct.pack('<I', self.start_no) + struct.pack('<i', now - period * (len(samples) - 1)) + struct.pack('<H', len(samples)) + b'\0\0'
         for t, h in samples:
@@ -219,7 +224,7 @@ class Sender(threading.Thread):
                 self.temp += random.uniform(-0.3, 0.3)
                 self.hum = min(99, max(1, self.hum + random.uniform(-1, 1)))
                 samples.append((self.temp, self.hum))
-            pkt = self.alert_packet() if self.logger.state['model'].endswith('3001') else self.packet(samples)
+            pkt = self.alert_packet() if self.logger.is_alert() else self.packet(samples)
             ds = self.logger.state['settings'].get('DS', '')
             try:
                 if ds:

@@ -114,13 +114,14 @@ namespace Tests.WiFiTH
         {
             W.cloudconnect2 connect = new W.cloudconnect2(new W.outerwin(), null, sport);
             connect.Show();
+            Control status = connect.Controls.Find("statuslab", true)[0];
             DateTime until = DateTime.Now.AddSeconds(20);
-            while (connect.Controls.Find("statuslab", true)[0].Text != "SUCCESS" && connect.Controls.Find("statuslab", true)[0].Text != "FAILED" && DateTime.Now < until)
+            while (status.Text != "SUCCESS" && status.Text != "FAILED" && DateTime.Now < until)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
-            bool done = connect.Controls.Find("statuslab", true)[0].Text == "SUCCESS";
+            bool done = status.Text == "SUCCESS";
             connect.Close();
             return done;
         }
