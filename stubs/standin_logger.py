@@ -155,6 +155,7 @@ class Sender(threading.Thread):
         self.logger, self.args = logger, args
         self.start_no, self.msg_no, self.in_sync = 0, 0, False
         self.temp, self.hum = 21.5, 45.0
+        self.alarms = 0
 
     def settings(self):
         sc = self.logger.state['settings'].get('SC', '').split(',')
@@ -167,11 +168,21 @@ class Sender(threading.Thread):
         p = b'CT' + bytes([48, 1]) + bytes(6) + bytes([10, self.msg_no & 0xff]) + struct.pack('<I', 0)
         return p + bytes([1]) + struct.pack('<h', -32762) + bytes([6]) + self.logger.mac()
 
+    def check_alarms(self, samples):
+        """Status bits 7-10 (temperature high, temperature low, humidity high, humidity low): set when a reading
+        crosses a limit of #SC whose alarm is on, kept until the alarm is reset."""
+        sc = self.logger.state['settings'].get('SC', '').split(',') + [''] * 14
+        for t, h in samples:
+            for bit, value, sign in ((7, t, 1), (8, t, -1), (9, h, 1), (10, h, -1)):
+                if sc[bit] == '1' and sign * value > sign * float(sc[bit - 4]):
+                    self.alarms |= 1 << bit
+
     def packet(self, samples):
         st = self.logger.state
         name, period = self.settings()
         model = bytes.fromhex(st['model'][-4:])
-        status = (1 << 1) | (10 << 3) | (1 << 13) | ((1 << 18) if self.in_sync else 0)
+        self.check_alarms(samples)
+        status = (1 << 1) | (10 << 3) | (1 << 13) | ((1 << 18) if self.in_sync else 0) | self.alarms
         now = int(time.time() - time.timezone)
         p = b'CT' + model + self.logger.mac() + bytes([1, self.msg_no & 0xff]) + struct.pack('<I', status)
         p += name.encode('ascii', 'replace')[:12].ljust(12, b'\0') + struct.pack('<H', period) + bytes([200, 0])
@@ -215,6 +226,7 @@ class Sender(threading.Thread):
             # Status bit 20 of the acknowledge: the user reset the alarm.
             if (struct.unpack('<I', reply[12:16])[0] >> 20) & 1:
                 st['alarmresets'] = st.get('alarmresets', 0) + 1
+                self.alarms = 0
         self.logger.save()
 
     def run(self):

@@ -44,8 +44,8 @@ namespace WiFi_TH {
         private Color rd = Color.Red;
 
         /// <summary>
-        /// The sound file is looked up in the start-up folder. It is loaded on the first Play, so a
-        /// missing file only fails there.
+        /// The sound file is looked up in the start-up folder, where the build places it. It is
+        /// loaded on the first Play.
         /// </summary>
         private SoundPlayer simpleSound = new SoundPlayer(Application.StartupPath + @"\ring.wav");
 
@@ -367,7 +367,8 @@ namespace WiFi_TH {
 
                         // The (bool) cast throws on a null alarmon and ends the pass. While an
                         // alarm is on and not muted, the sound restarts on every pass for every
-                        // alarmed row. A missing or unreadable ring.wav is ignored. alarmalready
+                        // alarmed row. ring.wav must be beside the exe: Mono loads it on another
+                        // thread, where the catch below does not reach. alarmalready
                         // is only set to "1" here and never cleared.
                         if ((bool)dsr["alarmon"] == true)
                         {

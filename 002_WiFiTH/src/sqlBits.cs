@@ -576,10 +576,10 @@ namespace WiFi_TH
                     {
                         try
                         {
-                            // The new name is built from the lower-cased path, so the whole moved
-                            // path ends up in lower case. The first failed move returns false and
-                            // leaves earlier renames in place.
-                            File.Move(val, val.ToLower().Replace("sensor" + maccode.ToLower(), "oldsensor" + maccode.ToLower()));
+                            // The new name is the lower-cased file name, with the folder as it
+                            // is. The first failed move returns false and leaves earlier renames
+                            // in place.
+                            File.Move(val, Path.Combine(scfilename, Path.GetFileName(val).ToLower().Replace("sensor" + maccode.ToLower(), "oldsensor" + maccode.ToLower())));
                         }
                         catch
                         {

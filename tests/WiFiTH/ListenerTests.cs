@@ -37,15 +37,15 @@ namespace Tests.WiFiTH
 
         /// <summary>
         /// A data message of the model (product id bytes 2 and 3) with its samples as the logger
-        /// encodes them, from sample number start.
+        /// encodes them, from sample number start, with the given alarm bits in its status.
         /// </summary>
-        static byte[] Packet(byte[] source, uint start, byte model1, byte model2, int count, byte[] samples)
+        static byte[] Packet(byte[] source, uint start, byte model1, byte model2, int count, byte[] samples, uint alarms = 0)
         {
             byte[] p = new byte[44 + samples.Length];
             p[0] = (byte)'C'; p[1] = (byte)'T'; p[2] = model1; p[3] = model2;
             source.CopyTo(p, 4);
             p[10] = 1; p[11] = 7;
-            BitConverter.GetBytes((uint)((1 << 1) | (10 << 3) | (1 << 13))).CopyTo(p, 12);
+            BitConverter.GetBytes((uint)((1 << 1) | (10 << 3) | (1 << 13)) | alarms).CopyTo(p, 12);
             Encoding.ASCII.GetBytes("Cold Room").CopyTo(p, 16);
             BitConverter.GetBytes((ushort)60).CopyTo(p, 28);
             p[30] = 200;
@@ -126,6 +126,39 @@ namespace Tests.WiFiTH
         /// The sample formats of the models: T, TP and TC in tenths, T+ and TP+ in hundredths, TH+
         /// with a 16-bit humidity in tenths; a value of -30000 or less is an error code.
         /// </summary>
+        /// <summary>
+        /// An alarm the logger reports in its status (bit 7, temperature high) shows on its row of
+        /// the sensor list.
+        /// </summary>
+        [Fact]
+        public void Udp_AlarmInTheStatusShowsOnTheSensorList()
+        {
+            W.NewUDPListener udp = new W.NewUDPListener(null);
+            udp.Show();
+            W.globalclass.sensorview = "normal";
+            W.sensorlist list = new W.sensorlist(new W.outerwin());
+            list.Show();
+            try
+            {
+                Control alarm = list.Controls.Find("alarm_1", true)[0];
+                using (UdpClient logger = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    logger.Send(Packet(mac, 0, 1, 2, 2, new byte[] { 215, 0, 45, 0, 220, 0, 46, 0 }, 1u << 7), 52, new IPEndPoint(IPAddress.Loopback, 8010));
+                    Assert.NotNull(Answer(() => logger.Available > 0 ? logger.Receive(ref from) : null));
+                }
+                Assert.Equal("Enabled", alarm.Text);
+                // The list rereads the loggers every 5 s.
+                Answer(() => alarm.Text == "On" ? new byte[0] : null);
+                Assert.Equal("On", alarm.Text);
+            }
+            finally
+            {
+                list.Close();
+                udp.Close();
+            }
+        }
+
         [Fact]
         public void Udp_ReadsEachModelsSampleFormat()
         {

@@ -25,8 +25,9 @@ namespace Tests.WiFiTH
 
         public void Dispose()
         {
-            foreach (string file in Directory.GetFiles(documents, "*Sensor00-1E-C0-11-22-33_*"))
-                File.Delete(file);
+            foreach (string file in Directory.GetFiles(documents, "*.sdf"))
+                if (file.ToLower().Contains("sensor00-1e-c0-11-22-33_"))
+                    File.Delete(file);
             WiFiTHStart.Stop();
         }
 
@@ -61,6 +62,20 @@ namespace Tests.WiFiTH
             Assert.Single(archived);
             Assert.Equal(3L, Repo.Scalar(archived[0], "select count(*) from readings"));
             Assert.Equal(0L, Repo.Scalar(file, "select count(*) from readings"));
+        }
+
+        [Fact]
+        public void DeleteReadings_WithoutArchive_MarksTheArchivedReadingsOld()
+        {
+            Readings();
+
+            // As deleteReadingsaToolStripMenuItem_Click calls them with no archive folder chosen;
+            // the date range page lists no "oldsensor" file.
+            Assert.True(W.sqlBits.replaceSQLdata(1, true));
+            Assert.True(W.sqlBits.deleteAllData(1));
+
+            Assert.Empty(Directory.GetFiles(documents, "Sensor00-1E-C0-11-22-33_*.sdf"));
+            Assert.True(File.Exists(Path.Combine(documents, "oldsensor00-1e-c0-11-22-33_10_12_2026_8_0_0_10_12_2026_8_2_0.sdf")));
         }
 
         [Fact]

@@ -9,8 +9,8 @@ namespace Tests.WiFiTH
 {
     /// <summary>
     /// The program's data as outerwin_Load leaves it: the data file of the shipped schema open, its
-    /// config read, and the upgraded readings template beside the program, which is where the
-    /// loggers' data files are made.
+    /// config read, the software's folder in Documents (where readings are archived), and the
+    /// upgraded readings template beside the program, which is where the loggers' data files are made.
     /// </summary>
     static class WiFiTHStart
     {
@@ -22,6 +22,7 @@ namespace Tests.WiFiTH
             W.databits data = new W.databits();
             Assert.True(data.dataconnect(db, true));
             data.populateConfig();
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), W.Config.softwarename));
             AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
             File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
             Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
