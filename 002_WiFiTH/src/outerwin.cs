@@ -1503,12 +1503,14 @@ namespace WiFi_TH
         }
 
         /// <summary>
-        /// The timer disables itself first, so Exit is called once per arming.
+        /// The timer disables itself first, so the program is closed once per arming. Closing the
+        /// main window closes the listeners first, while the data file is still open, and ends
+        /// the program (Mono's Application.Exit loses its quit to the listeners' DoEvents).
         /// </summary>
         private void closetimer_Tick(object sender, EventArgs e)
         {
             closetimer.Enabled = false;
-            Application.Exit();
+            Close();
         }
 
         private void outerwin_FormClosing(object sender, FormClosingEventArgs e)

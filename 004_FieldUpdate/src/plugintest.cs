@@ -191,8 +191,11 @@ namespace FieldUpdate
             {
                 if(finishedit)
                 {
-                    // Disposes the owning window instead of setting a DialogResult.
+                    // Disposes the owning window instead of setting a DialogResult, which ends the
+                    // program. Mono's message loop outlives a main window disposed from within this
+                    // dialog, so the process is ended here.
                     m_parent.Dispose();
+                    Environment.Exit(0);
                 }
                 else
                 {
