@@ -87,7 +87,7 @@ class Logger:
             return '#VR:1:HV%s,FV%s,2.3.12*4M,%s,8TB' % (self.state['hw'], self.state['fw'], self.state['model'])
         if code == 'SR':
             # The WiFi networks in range, one "n,ssid,dBm,security,channel" line each, then the answer.
-            return '\r\n'.join(['1,HomeNet,-48,WPA2,6', '2,Office,-67,WPA,11', '3,Cafe,-81,OPEN,1', '#SR:1'])
+            return '\r\n'.join(['1,HomeNet,-48,WPA2,6', '2,Office,-67,WPA,11', '3,Cafe,-81,OPEN,1', '4,Campus,-72,WPA2-ENT,36', '#SR:1'])
         if code in ('S1', 'S2', 'S3', 'S4'):
             self.state['settings']['password'] = arg.split(',')[-1] if code != 'S4' else arg.split(',')[3]
             self.state['settings'][code] = arg

@@ -34,7 +34,20 @@ namespace WiFi_TH
             this.canceloff = new System.Windows.Forms.PictureBox();
             this.backoff = new System.Windows.Forms.PictureBox();
             this.nextoff = new System.Windows.Forms.PictureBox();
-
+            this.iplabel = new System.Windows.Forms.Label();
+            this.staticip = new System.Windows.Forms.TextBox();
+            this.subnetlabel = new System.Windows.Forms.Label();
+            this.subnet = new System.Windows.Forms.TextBox();
+            this.gatewaylabel = new System.Windows.Forms.Label();
+            this.gateway = new System.Windows.Forms.TextBox();
+            this.aplabel = new System.Windows.Forms.Label();
+            this.apmac = new System.Windows.Forms.TextBox();
+            this.authlabel = new System.Windows.Forms.Label();
+            this.entauth = new System.Windows.Forms.TextBox();
+            this.userlabel = new System.Windows.Forms.Label();
+            this.entuser = new System.Windows.Forms.TextBox();
+            this.serverlabel = new System.Windows.Forms.Label();
+            this.tcpserver = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.canceloff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.backoff)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextoff)).BeginInit();
@@ -59,7 +72,7 @@ namespace WiFi_TH
             this.label2.Location = new System.Drawing.Point(100, 70);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(600, 44);
-            this.label2.Text = "Static address, access point lock and enterprise login";
+            this.label2.Text = "Fixed address, access point lock, enterprise login and TCP data server";
             this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // canceloff
@@ -97,7 +110,111 @@ namespace WiFi_TH
             this.nextoff.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.nextoff.TabStop = false;
             this.nextoff.Click += new System.EventHandler(this.nextoff_Click);
-
+            // 
+            // iplabel
+            // 
+            this.iplabel.BackColor = System.Drawing.Color.Transparent;
+            this.iplabel.ForeColor = System.Drawing.Color.White;
+            this.iplabel.Location = new System.Drawing.Point(150, 133);
+            this.iplabel.Name = "iplabel";
+            this.iplabel.Size = new System.Drawing.Size(200, 20);
+            this.iplabel.Text = "Fixed IP address";
+            // 
+            // staticip
+            // 
+            this.staticip.Location = new System.Drawing.Point(360, 130);
+            this.staticip.Name = "staticip";
+            this.staticip.Size = new System.Drawing.Size(200, 20);
+            // 
+            // subnetlabel
+            // 
+            this.subnetlabel.BackColor = System.Drawing.Color.Transparent;
+            this.subnetlabel.ForeColor = System.Drawing.Color.White;
+            this.subnetlabel.Location = new System.Drawing.Point(150, 167);
+            this.subnetlabel.Name = "subnetlabel";
+            this.subnetlabel.Size = new System.Drawing.Size(200, 20);
+            this.subnetlabel.Text = "Subnet mask";
+            // 
+            // subnet
+            // 
+            this.subnet.Location = new System.Drawing.Point(360, 164);
+            this.subnet.Name = "subnet";
+            this.subnet.Size = new System.Drawing.Size(200, 20);
+            // 
+            // gatewaylabel
+            // 
+            this.gatewaylabel.BackColor = System.Drawing.Color.Transparent;
+            this.gatewaylabel.ForeColor = System.Drawing.Color.White;
+            this.gatewaylabel.Location = new System.Drawing.Point(150, 201);
+            this.gatewaylabel.Name = "gatewaylabel";
+            this.gatewaylabel.Size = new System.Drawing.Size(200, 20);
+            this.gatewaylabel.Text = "Gateway";
+            // 
+            // gateway
+            // 
+            this.gateway.Location = new System.Drawing.Point(360, 198);
+            this.gateway.Name = "gateway";
+            this.gateway.Size = new System.Drawing.Size(200, 20);
+            // 
+            // aplabel
+            // 
+            this.aplabel.BackColor = System.Drawing.Color.Transparent;
+            this.aplabel.ForeColor = System.Drawing.Color.White;
+            this.aplabel.Location = new System.Drawing.Point(150, 235);
+            this.aplabel.Name = "aplabel";
+            this.aplabel.Size = new System.Drawing.Size(200, 20);
+            this.aplabel.Text = "Access point MAC";
+            // 
+            // apmac
+            // 
+            this.apmac.Location = new System.Drawing.Point(360, 232);
+            this.apmac.Name = "apmac";
+            this.apmac.Size = new System.Drawing.Size(200, 20);
+            // 
+            // authlabel
+            // 
+            this.authlabel.BackColor = System.Drawing.Color.Transparent;
+            this.authlabel.ForeColor = System.Drawing.Color.White;
+            this.authlabel.Location = new System.Drawing.Point(150, 269);
+            this.authlabel.Name = "authlabel";
+            this.authlabel.Size = new System.Drawing.Size(200, 20);
+            this.authlabel.Text = "Enterprise authentication";
+            // 
+            // entauth
+            // 
+            this.entauth.Location = new System.Drawing.Point(360, 266);
+            this.entauth.Name = "entauth";
+            this.entauth.Size = new System.Drawing.Size(200, 20);
+            // 
+            // userlabel
+            // 
+            this.userlabel.BackColor = System.Drawing.Color.Transparent;
+            this.userlabel.ForeColor = System.Drawing.Color.White;
+            this.userlabel.Location = new System.Drawing.Point(150, 303);
+            this.userlabel.Name = "userlabel";
+            this.userlabel.Size = new System.Drawing.Size(200, 20);
+            this.userlabel.Text = "Enterprise user name";
+            // 
+            // entuser
+            // 
+            this.entuser.Location = new System.Drawing.Point(360, 300);
+            this.entuser.Name = "entuser";
+            this.entuser.Size = new System.Drawing.Size(200, 20);
+            // 
+            // serverlabel
+            // 
+            this.serverlabel.BackColor = System.Drawing.Color.Transparent;
+            this.serverlabel.ForeColor = System.Drawing.Color.White;
+            this.serverlabel.Location = new System.Drawing.Point(150, 337);
+            this.serverlabel.Name = "serverlabel";
+            this.serverlabel.Size = new System.Drawing.Size(200, 20);
+            this.serverlabel.Text = "TCP data server";
+            // 
+            // tcpserver
+            // 
+            this.tcpserver.Location = new System.Drawing.Point(360, 334);
+            this.tcpserver.Name = "tcpserver";
+            this.tcpserver.Size = new System.Drawing.Size(200, 20);
             // 
             // networkadvanced
             // 
@@ -110,7 +227,20 @@ namespace WiFi_TH
             this.Controls.Add(this.canceloff);
             this.Controls.Add(this.backoff);
             this.Controls.Add(this.nextoff);
-
+            this.Controls.Add(this.iplabel);
+            this.Controls.Add(this.staticip);
+            this.Controls.Add(this.subnetlabel);
+            this.Controls.Add(this.subnet);
+            this.Controls.Add(this.gatewaylabel);
+            this.Controls.Add(this.gateway);
+            this.Controls.Add(this.aplabel);
+            this.Controls.Add(this.apmac);
+            this.Controls.Add(this.authlabel);
+            this.Controls.Add(this.entauth);
+            this.Controls.Add(this.userlabel);
+            this.Controls.Add(this.entuser);
+            this.Controls.Add(this.serverlabel);
+            this.Controls.Add(this.tcpserver);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.label1);
             this.DoubleBuffered = true;
@@ -138,6 +268,19 @@ namespace WiFi_TH
         private System.Windows.Forms.PictureBox canceloff;
         private System.Windows.Forms.PictureBox backoff;
         private System.Windows.Forms.PictureBox nextoff;
-
+        private System.Windows.Forms.Label iplabel;
+        private System.Windows.Forms.TextBox staticip;
+        private System.Windows.Forms.Label subnetlabel;
+        private System.Windows.Forms.TextBox subnet;
+        private System.Windows.Forms.Label gatewaylabel;
+        private System.Windows.Forms.TextBox gateway;
+        private System.Windows.Forms.Label aplabel;
+        private System.Windows.Forms.TextBox apmac;
+        private System.Windows.Forms.Label authlabel;
+        private System.Windows.Forms.TextBox entauth;
+        private System.Windows.Forms.Label userlabel;
+        private System.Windows.Forms.TextBox entuser;
+        private System.Windows.Forms.Label serverlabel;
+        private System.Windows.Forms.TextBox tcpserver;
     }
 }

@@ -21,6 +21,13 @@ namespace WiFi_TH
             backoff.Image = Config.getImg("backoff");
             canceloff.Image = Config.getImg("canceloffg");
             label2.Text = label2.Text.Replace("sensor", Config.sensorname);
+            staticip.Text = globalclass.staticipaddr;
+            subnet.Text = globalclass.staticsubnet;
+            gateway.Text = globalclass.staticgateway;
+            apmac.Text = globalclass.lockapmac;
+            entauth.Text = globalclass.entauthentication;
+            entuser.Text = globalclass.entusername;
+            tcpserver.Text = globalclass.realhostip;
         }
 
         /// <summary>
@@ -36,14 +43,25 @@ namespace WiFi_TH
             m_parent.Cursor = Cursors.Default;
         }
 
+        /// <summary>
+        /// Keeps the settings for the set-up: the fixed address (dotted, sent in #PS when the
+        /// address is not empty), the access point's MAC (with colons), the enterprise login
+        /// (#S4, with the network page's password) and the TCP data server (#DS).
+        /// </summary>
         private void nextoff_Click(object sender, EventArgs e)
         {
+            globalclass.staticipaddr = staticip.Text.Trim();
+            globalclass.staticsubnet = subnet.Text.Trim();
+            globalclass.staticgateway = gateway.Text.Trim();
+            globalclass.lockapmac = apmac.Text.Trim();
+            globalclass.entauthentication = entauth.Text.Trim();
+            globalclass.entusername = entuser.Text.Trim();
+            globalclass.realhostip = tcpserver.Text.Trim();
             nextoff.Visible = false;
             Refresh();
             Thread.Sleep(200);
-            m_parent.ff = new FormFreezer(this, m_parent, true);
+            // Back to the network page, which is still open and shown, as the Back button does.
             m_parent.hidenetadvanced();
-            nextoff.Visible = true;
         }
 
         private void backoff_Click(object sender, EventArgs e)

@@ -59,6 +59,54 @@ namespace Tests.WiFiTH
         }
 
         /// <summary>
+        /// The advanced network page's settings reach the logger: the fixed address and the locked
+        /// access point in #PS with the fixed-address flag 4, the enterprise login in #S4, and the
+        /// TCP data server in #DS, which the save sends when one is given.
+        /// </summary>
+        [Fact]
+        public void AdvancedNetworkSettings_ReachTheLogger()
+        {
+            using (StandInLogger logger = new StandInLogger())
+            {
+                W.globalclass.sensorname = "ColdRoom";
+                W.globalclass.sampleperiod = 60;
+                W.globalclass.nosamples = 1;
+                W.globalclass.sensorip = "";
+                W.globalclass.sensortype = "EL-WiFi-TH";
+                W.globalclass.sensorfv = "3.10";
+                W.globalclass.fullsensorfv = "2.3.12 / 4";
+                W.globalclass.networkadaptor = "";
+                // As the network page and the advanced network page's Next leave them.
+                W.globalclass.ssid = "Campus";
+                W.globalclass.security = "enterprise";
+                W.globalclass.entpassword = "secret";
+                W.globalclass.staticipaddr = "192.168.1.50";
+                W.globalclass.staticsubnet = "255.255.255.0";
+                W.globalclass.staticgateway = "192.168.1.1";
+                W.globalclass.lockapmac = "AA:BB:CC:DD:EE:01";
+                W.globalclass.entauthentication = "PEAP";
+                W.globalclass.entusername = "jsmith";
+                W.globalclass.realhostip = "127.0.0.1";
+                try
+                {
+                    Assert.True(sport.runPluginTest(logger.Port));
+                    sport.runNetworkTest(new CheckBox { Checked = true }, "secret", "1");
+                    Assert.Contains("\"PS\": \"Campus,AA.BB.CC.DD.EE.01,192.168.001.001,", logger.State);
+                    Assert.Contains(",192.168.001.050,255.255.255.000,8010,1024,4\"", logger.State);
+                    Assert.Contains("\"S4\": \"PEAP,MSCHAP,jsmith,secret,0\"", logger.State);
+                    Assert.True(sport.saveTCP("ColdRoom,60,1,08,02,80,20,1,1,0,0,1,0,0"));
+                    Assert.Contains("\"DS\": \"127.0.0.1,10080\"", logger.State);
+                }
+                finally
+                {
+                    W.globalclass.staticipaddr = "";
+                    W.globalclass.lockapmac = "";
+                    W.globalclass.realhostip = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// An alert module (model P3001) over USB, found by the network scan's version check: its
         /// test sound (#TA), then the pairing save, which
         /// sends the settings and pairing commands and keeps the module's sound, volume and mute in
