@@ -14,6 +14,9 @@ namespace Lansano.Library.Component.LogFile
 {
     public enum LogEventType
     {
+        // The type of a logger's readings file, the default (LogFile leaves EventType at it):
+        // charted on the scale of its values, with statistics (MainViewModel, default(LogEventType)).
+        Readings,
         DataLogging,
         SeveralDwell,
         StabilityTest,

@@ -76,8 +76,9 @@ namespace Chart2DControl.Models
     public static class FixedResource
     {
         public const string HeaderTimeRange = "DateRange";
-        public const string StartTime = "ViewStartTime";
-        public const string EndTime = "ViewEndTime";
+        // The view's start and end, which the date range dialog presets itself to.
+        public const int StartTime = 350;
+        public const int EndTime = 351;
         public const string ShowHeaderTimeRange = "ShowHeaderTimeRange";
     }
 }

@@ -176,6 +176,10 @@ namespace Chart2DControl.ViewModels
       m_dataCollection.LogEventType = logFile.EventType;
       m_dataCollection.StartTime = logFile.StartTime;
       m_zoomStack.Clear();
+      // Read by the program from the start, before statistics are first shown: the statistics
+      // timer's flag, and the statistics group of print and export (none selected: all series).
+      Application.Current.Properties["StatisticsChange"] = "";
+      Application.Current.Properties[AppArguments.app_selectedStatsGroup] = "";
       IsModified = false;
       IsOpen = true;
       OnPropertyChanged("DataCollection");
@@ -238,14 +242,16 @@ namespace Chart2DControl.ViewModels
 
     /// <summary>
     /// Redraws the chart at the grid's size: style (rectangle, ticks, labels, alarms), the lines
-    /// (one polyline per series with symbols, drawing visuals otherwise), legend and results.
+    /// (drawing visuals, with their symbols when on), legend and results.
     /// </summary>
     public void Refresh(bool bitMapState)
     {
       if (!IsOpen || m_chartCanvas == null || ChartGrid == null)
         return;
       IsBitmap = bitMapState;
-      m_chartStyle.IsBitmap = bitMapState;
+      // The canvases are cleared on every redraw and no background bitmap keeps the grid, so the
+      // chart style always draws its gridlines and ticks.
+      m_chartStyle.IsBitmap = true;
       try
       {
         ClearCanvases();
@@ -255,10 +261,8 @@ namespace Chart2DControl.ViewModels
         m_chartStyle.DrawChartStyle(TitleBlock, XLabelBlock, YLabelBlock, Y2LabelBlock);
         m_drawingSurface.Width = m_chartCanvas.Width;
         m_drawingSurface.Height = m_chartCanvas.Height;
-        if (m_dataCollection.IsSymbols)
-          m_dataCollection.AddLines();
-        else
-          m_dataCollection.AddVisualLines();
+        // AddVisualLines draws the symbols itself when they are on, and publishes the view range.
+        m_dataCollection.AddVisualLines();
         if (LegendPanel != null)
           m_legend.AddLegend(LegendPanel, m_dataCollection);
         if (ResultsPanel != null)
@@ -517,14 +521,24 @@ namespace Chart2DControl.ViewModels
 
     /// <summary>
     /// The statistics of the view ("name|max|min|avg|std" per series), also published for the
-    /// program showing the chart: the current view, and the whole session when not zoomed.
+    /// program showing the chart: the current view, and the whole session (the view before the
+    /// first zoom).
     /// </summary>
     public string getStats(DateTime startTime, string title)
     {
       string stats = m_dataCollection.getStatsSet();
       Application.Current.Properties["StatisticsSection"] = stats;
-      if (ZoomStack == 0)
-        Application.Current.Properties["StatisticsComplete"] = stats;
+      string complete = stats;
+      if (ZoomStack > 0)
+      {
+        ZoomRestoreEntry view = CurrentZoom;
+        m_chartStyle.Xmin = m_zoomStack[0].xMin;
+        m_chartStyle.Xmax = m_zoomStack[0].xMax;
+        complete = m_dataCollection.getStatsSet();
+        m_chartStyle.Xmin = view.xMin;
+        m_chartStyle.Xmax = view.xMax;
+      }
+      Application.Current.Properties[AppArguments.app_arrayOfStatsToShow] = complete;
       Application.Current.Properties["StatisticsChange"] = "refresh";
       return stats;
     }
