@@ -24,6 +24,14 @@ class Logger:
         }
         self.ct_left = args.ct
         self.path = os.path.join(args.dir, 'logger-state.json')
+        try:
+            # A logger keeps what its commands stored through a restart.
+            with open(self.path) as f:
+                kept = json.load(f)
+            if kept.get('mac') == args.mac:
+                self.state['settings'] = kept.get('settings', {})
+        except (OSError, ValueError):
+            pass
         self.save()
 
     def save(self):

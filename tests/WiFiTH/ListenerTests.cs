@@ -123,10 +123,6 @@ namespace Tests.WiFiTH
         }
 
         /// <summary>
-        /// The sample formats of the models: T, TP and TC in tenths, T+ and TP+ in hundredths, TH+
-        /// with a 16-bit humidity in tenths; a value of -30000 or less is an error code.
-        /// </summary>
-        /// <summary>
         /// An alarm the logger reports in its status (bit 7, temperature high) shows on its row of
         /// the sensor list.
         /// </summary>
@@ -159,6 +155,10 @@ namespace Tests.WiFiTH
             }
         }
 
+        /// <summary>
+        /// The sample formats of the models: T, TP and TC in tenths, T+ and TP+ in hundredths, TH+
+        /// with a 16-bit humidity in tenths; a value of -30000 or less is an error code.
+        /// </summary>
         [Fact]
         public void Udp_ReadsEachModelsSampleFormat()
         {
