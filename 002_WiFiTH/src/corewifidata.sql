@@ -1,7 +1,8 @@
--- The data file corewifidata.bdf, as the build makes it beside WiFi_TH.exe. Column types follow the Jet
--- types the code reads (Long = INT, Byte = TINYINT, Yes/No = BIT, Single, Double, Date/Time); number columns default
--- to 0 as Access number fields do, but the latest temperature and humidity, which stay empty until a reading, and the alarm labels, set only when a logger reports its own. The config row
--- also holds the Cloud service address and the Cloud listener the loggers are sent to (this machine).
+-- The data file corewifidata.bdf, as the build makes it beside WiFi_TH.exe. Column types follow the Jet types the
+-- code reads (Long = INT, Byte = TINYINT, Yes/No = BIT, Single, Double, Date/Time); number columns default to 0 as
+-- Access number fields do, but the latest temperature and humidity, which stay empty until a reading, and the alarm
+-- labels, set only when a logger reports its own. The config row also holds the Cloud service address and the Cloud
+-- listener the loggers are sent to (this machine).
 CREATE TABLE config (
     configid INTEGER PRIMARY KEY,
     sensorname VARCHAR(255), sensornametitle VARCHAR(255), imgprefix VARCHAR(50), skipsections VARCHAR(255),

@@ -32,7 +32,6 @@ namespace Tests.WiFiTH
         {
             db = WiFiTHStart.Start();
             Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,tempunit,dateadded) VALUES (1,1,1,'00.1E.C0.11.22.33','Cold Room','EL-WiFi-TH','3.1',60,1,'2026-11-01 10:00:00')");
-            Directory.CreateDirectory(documents);
             int[] readings = { 2, 1, 3, 0, 1, 1 };
             for (int i = 0; i < names.Length; i++)
             {

@@ -19,7 +19,6 @@ namespace Tests.WiFiTH
         public SensorListTests()
         {
             db = WiFiTHStart.Start();
-            Directory.CreateDirectory(documents);
             Logger(1, "00.1E.C0.11.22.33", "Cold Room", "1", "0", "'" + DateTime.Now.AddSeconds(-5).ToString("yyyy-MM-dd HH:mm:ss") + "'");
         }
 

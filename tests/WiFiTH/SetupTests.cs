@@ -108,9 +108,8 @@ namespace Tests.WiFiTH
 
         /// <summary>
         /// An alert module (model P3001) over USB, found by the network scan's version check: its
-        /// test sound (#TA), then the pairing save, which
-        /// sends the settings and pairing commands and keeps the module's sound, volume and mute in
-        /// its sensors row.
+        /// test sound (#TA), then the pairing save, which sends the settings and pairing commands
+        /// and keeps the module's sound, volume and mute in its sensors row.
         /// </summary>
         [Fact]
         public void AlertSave_PlaysTheTestSoundAndKeepsTheModulesSettings()
