@@ -52,17 +52,22 @@ namespace Chart2DControl.Commands
             var oldCommand = e.OldValue as ICommand;
             var newCommand = e.NewValue as ICommand;
 
-            // Moves this object's CanExecuteChanged handlers from the old command to the new one,
-            // so listeners follow whichever command is currently bound.
+            // Relays CanExecuteChanged from whichever command is currently bound to this object's
+            // listeners, so they follow the bound command.
             if (oldCommand != null)
             {
-                oldCommand.CanExecuteChanged -= commandReference.CanExecuteChanged;
+                oldCommand.CanExecuteChanged -= commandReference.OnInnerCanExecuteChanged;
             }
 
             if (newCommand != null)
             {
-                newCommand.CanExecuteChanged += commandReference.CanExecuteChanged;
+                newCommand.CanExecuteChanged += commandReference.OnInnerCanExecuteChanged;
             }
+        }
+
+        private void OnInnerCanExecuteChanged(object sender, EventArgs e)
+        {
+            CanExecuteChanged?.Invoke(this, e);
         }
 
         /// <summary>
