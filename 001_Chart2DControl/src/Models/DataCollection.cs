@@ -158,6 +158,7 @@ namespace Chart2DControl.Models
                 Polyline line = new Polyline();
                 line.Stroke = ds.LineSeries.Stroke;
                 line.StrokeThickness = ds.LineSeries.StrokeThickness;
+                line.StrokeDashArray = ds.LineSeries.StrokeDashArray;
 
                 int start = m_page * m_pageSize;
                 // One extra point is included so that adjacent pages share a boundary. With a page
