@@ -223,6 +223,7 @@ namespace Chart2DControl.Models
                 {
                     isPreZoomFound = true;
                     s = new OutputSeries();
+                    alarmCount = 1;
                     foreach (DataSeries ds in DataList)
                     {
                     	DataSeries2Y t = (DataSeries2Y)ds;
@@ -1070,7 +1071,7 @@ namespace Chart2DControl.Models
             // If no sample lies inside the visible range, a single row is built from the sample
             // where the scan stopped. That way the export still carries series names and
             // thresholds.
-            if (lastSet.Count == 0)
+            if (lastSet.Count == 0 && pointIndex >= 0)
             {
                 index = 0;
                 s = new OutputSeries();
