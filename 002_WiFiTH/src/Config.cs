@@ -507,30 +507,30 @@ namespace WiFi_TH
                 }
 
                 
-                // One flag covers all four limits. It becomes true if any label column is null,
-                // and it then makes both temperature limits go through ctof when the scale is F,
-                // even a limit that came from its own label.
-                bool wassql = false;
+                // Each temperature limit has its own flag, set when its label column is null, and
+                // only a limit read from its raw column goes through ctof when the scale is F.
+                bool tmaxsql = false;
+                bool tminsql = false;
                 string tmax = "";
                 if (drsensor["tempmax_label"] != DBNull.Value)
                 {
-                    tmax = drsensor["tempmax_label"].ToString();
+                    tmax = Convert.ToString(drsensor["tempmax_label"], System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    wassql = true;
-                    tmax = drsensor["tempmax"].ToString();
+                    tmaxsql = true;
+                    tmax = Convert.ToString(drsensor["tempmax"], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 string tmin = "";
                 if (drsensor["tempmin_label"] != DBNull.Value)
                 {
-                    tmin = drsensor["tempmin_label"].ToString();
+                    tmin = Convert.ToString(drsensor["tempmin_label"], System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    wassql = true;
-                    tmin = drsensor["tempmin"].ToString();
+                    tminsql = true;
+                    tmin = Convert.ToString(drsensor["tempmin"], System.Globalization.CultureInfo.InvariantCulture);
                 }
 
                 string hmax = "";
@@ -540,7 +540,6 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    wassql = true;
                     hmax = drsensor["humidmax"].ToString();
                 }
                 
@@ -551,7 +550,6 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    wassql = true;
                     hmin = drsensor["humidmin"].ToString();
                 }
                 
@@ -568,7 +566,7 @@ namespace WiFi_TH
 
                     if (tunit == "F")
                     {
-                       if (wassql)
+                       if (tmaxsql)
                             temphlimit = ctof(temphlimit);
                     }
                     if (configstr == "")
@@ -586,7 +584,7 @@ namespace WiFi_TH
                     
                     if (tunit == "F")
                     {
-                        if (wassql)
+                        if (tminsql)
                             templlimit = ctof(templlimit);
                     }
                     if (configstr == "")
