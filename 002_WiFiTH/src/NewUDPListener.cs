@@ -335,6 +335,7 @@ namespace WiFi_TH
                                                     {
                                                         createCSVError = true;
                                                     }
+                                                    break;
                                                 }
                                                 if (splitit.Length == 5) break;
                                             }
