@@ -288,6 +288,8 @@ namespace WiFi_TH
             {
                 return;
             }
+            archiveDelPath = "";
+            archiveDelData = false;
             dr = MessageBox.Show(("Would you like to archive " + (Config.sensorname + " data?")), ("Archive Data"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (dr == DialogResult.Yes)
             {
@@ -783,11 +785,11 @@ namespace WiFi_TH
                 }
                 else if(globalclass.sensorview == "list"){
                     // In list view only the readings are restored; the image and connect label are
-                    // untouched. For other types the readings stay hidden.
+                    // untouched. For other types the humidity reading stays hidden.
+                    innerPanel.Controls["sensor_" + sensorno].Controls["sensorprev_" + sensorno].Controls["sensortemp_" + sensorno].Visible = true;
                     if ((sensortype.Text.ToString().ToLower() == "el-wifi-th") || (sensortype.Text.ToString().ToLower() == "el-wifi-th+") ||
                         sensortype.Text.ToString().ToLower() == "el-wifi-dtc" || sensortype.Text.ToString().ToLower().Contains("dtp"))
                     {
-                        innerPanel.Controls["sensor_" + sensorno].Controls["sensorprev_" + sensorno].Controls["sensortemp_" + sensorno].Visible = true;
                         innerPanel.Controls["sensor_" + sensorno].Controls["sensorprev_" + sensorno].Controls["sensorhumid_" + sensorno].Visible = true;
                     }
                 }
