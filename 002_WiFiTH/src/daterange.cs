@@ -530,7 +530,7 @@ namespace WiFi_TH
 				string text = "";
 				foreach (string text2 in files2)
 				{
-					if (text2.ToLower().Contains("sensor" + this.sensorid.ToString()) && !text2.ToLower().Contains("oldsensor" + this.sensorid.ToString()))
+					if (text2.ToLower().Contains("sensor" + this.sensorid.ToString() + "_") && !text2.ToLower().Contains("oldsensor" + this.sensorid.ToString()))
 					{
 						// A file whose name fails to parse is reported, logged to a datedebug file
 						// under the startup folder, and skipped. The other files still load.
@@ -719,9 +719,9 @@ namespace WiFi_TH
 					}
 				}
 			}
-			// This always returns true, even when no file matched. startdateval and enddateval
-			// then keep default(DateTime).
-			return true;
+			// This returns false when no file matched. startdateval and enddateval then keep
+			// default(DateTime).
+			return result;
 		}
 
 		private int TotalLines(string filePath)
@@ -1153,8 +1153,8 @@ namespace WiFi_TH
 				int num5 = DateTime.Compare(t4, startdateval);
 				int num6 = DateTime.Compare(t4, enddateval);
 				// A file is listed when its start day or its end day, with the time dropped, falls
-				// inside the range, inclusive at both ends.
-				if ((num3 >= 0 && num4 <= 0) || (num5 >= 0 && num6 <= 0))
+				// inside the range, inclusive at both ends, or when it spans the whole range.
+				if ((num3 >= 0 && num4 <= 0) || (num5 >= 0 && num6 <= 0) || (num3 <= 0 && num6 >= 0))
 				{
 					d = (DateTime)row[0];
 					d2 = (DateTime)row[1];

@@ -57,6 +57,12 @@ namespace Tests.WiFiTH
         public void Files_AreListedWithTheDatesOfTheirNames()
         {
             W.outerwin main = new W.outerwin();
+            // A logger with no readings file yet opens the page with nothing listed.
+            Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,tempunit,dateadded) VALUES (3,3,3,'00.1E.C0.77.88.99','Freezer','EL-WiFi-TH','3.1',60,1,'2026-11-01 10:00:00')");
+            W.daterange empty = new W.daterange(main, 3);
+            empty.Show();
+            Assert.Empty(empty.Controls.Find("panel1", true)[0].Controls.OfType<Label>());
+            empty.Close();
             W.daterange page = new W.daterange(main, 1);
             page.Show();
             try
