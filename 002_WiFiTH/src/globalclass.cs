@@ -1146,10 +1146,10 @@ namespace WiFi_TH
             bool exportIt = true;
             if (check0)
             {
-                // With check0, the export is skipped when field 3 (the sample number) of the final
-                // split element equals "0".
-                string[] lastvalue = values[values.Length - 1].Replace('\r', ' ').Split(',');
-                if (lastvalue[3] == "0")
+                // With check0, the export is skipped when field 3 (the sample number) of the last
+                // non-empty split element equals "0".
+                string[] lastvalue = values[values.Length - (values.Length > 1 && values[values.Length - 1].Trim() == "" ? 2 : 1)].Replace('\r', ' ').Split(',');
+                if (lastvalue.Length > 3 && lastvalue[3] == "0")
                 {
                     exportIt = false;
                 }
@@ -1206,7 +1206,7 @@ namespace WiFi_TH
                         // Any earlier "current" export of this sensor is removed first, so only
                         // one current .txt is kept per sensor. Files that cannot be deleted are
                         // left in place without error.
-                        if (file1.ToLower().Contains("sensor" + sensorid.ToString()) && file1.ToLower().Contains("current"))
+                        if (file1.ToLower().Contains("sensor" + sensorid.ToString() + "_") && file1.ToLower().Contains("current"))
                         {
                             try
                             {
@@ -1837,7 +1837,12 @@ namespace WiFi_TH
                         }
 
                     }
-                    ct = 0;
+                    break;
+                }
+                ct = 0;
+                while (true)
+                {
+                    ct++;
                     try
                     {
                         Thread.Sleep(500);
@@ -1947,7 +1952,7 @@ namespace WiFi_TH
                     }
                     else
                     {
-                        if (file.ToLower().Contains("sensor" + sensorid.ToString()) && !file.ToLower().Contains("oldsensor" + sensorid.ToString()))
+                        if (file.ToLower().Contains("sensor" + sensorid.ToString() + "_") && !file.ToLower().Contains("oldsensor" + sensorid.ToString() + "_"))
                         {
                             // In text mode, exports are kept and marked archived by the
                             // "oldsensor" prefix.
@@ -1965,7 +1970,7 @@ namespace WiFi_TH
                         {
                             // The .sdf backups get the capitalised "oldSensor" prefix, matching
                             // the "Sensor" prefix used by deleteData.
-                            File.Move(file, file.Replace("Sensor", "oldSensor"));
+                            File.Move(file, Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).Replace("Sensor", "oldSensor")));
                         }
                     }
                 }
@@ -2037,7 +2042,7 @@ namespace WiFi_TH
             {
                 // Text mode matches .txt files by sensor id. SQL mode matches .sdf files by MAC,
                 // with '.' changed to '-'.
-                if ((!useSQL && (file.ToLower().Contains("sensor" + sensorid.ToString()) || file.ToLower().Contains("oldsensor" + sensorid.ToString()))) || (useSQL && (file.ToLower().Contains("sensor" + macaddress.ToLower()) || file.ToLower().Contains("oldsensor" + macaddress.ToLower()))))
+                if ((!useSQL && (file.ToLower().Contains("sensor" + sensorid.ToString() + "_") || file.ToLower().Contains("oldsensor" + sensorid.ToString() + "_"))) || (useSQL && (file.ToLower().Contains("sensor" + macaddress.ToLower()) || file.ToLower().Contains("oldsensor" + macaddress.ToLower()))))
                 {
                     // Only the file name is kept, so the file lands directly in archiveFolder.
                     string filename = Path.GetFileName(file);
