@@ -140,6 +140,16 @@ namespace WiFi_TH
             if (ds2.Tables[0].Rows.Count > 0)
             {
                 dr2 = ds2.Tables[0].Rows[0];
+                // The sensorsup values are shown with the sensorsup unit for firmware 3 and above
+                // on non-alert devices, otherwise with the unit in the sensors row.
+                string supunit = dr["tempunit"].ToString();
+                if (!Convert.ToBoolean(dr["isAlert"]) && dr["firmwareversion"] != System.DBNull.Value)
+                {
+                    if (Convert.ToDouble(dr["firmwareversion"], System.Globalization.CultureInfo.InvariantCulture) >= 3)
+                    {
+                        supunit = dr2["tempunit"].ToString();
+                    }
+                }
                 dr2.BeginEdit();
                 if (dr2["tempmax_label"] != System.DBNull.Value)
                 {
@@ -147,10 +157,9 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    // The decision to convert uses the unit in the sensors row, even for the
-                    // sensorsup values. The unit shown may later be taken from sensorsup (firmware
-                    // 3 and above), and that step only changes the suffix text.
-                    if (dr["tempunit"].ToString() == "0")
+                    // The decision to convert uses the unit these sensorsup values are shown with,
+                    // chosen above.
+                    if (supunit == "0")
                     {
                         dr2["tempmax"] = ctof(Convert.ToDouble(dr2["tempmax"], System.Globalization.CultureInfo.InvariantCulture));
                     }
@@ -161,7 +170,7 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    if (dr["tempunit"].ToString() == "0")
+                    if (supunit == "0")
                     {
                         dr2["tempmin"] = ctof(Convert.ToDouble(dr2["tempmin"], System.Globalization.CultureInfo.InvariantCulture));
                     }
@@ -172,7 +181,7 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    if (dr["tempunit"].ToString() == "0")
+                    if (supunit == "0")
                     {
                         if (dr["sensortype"].ToString().ToLower() == "el-wifi-dtc" || dr["sensortype"].ToString().ToLower().Contains("dtp"))
                         {
@@ -186,7 +195,7 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    if (dr["tempunit"].ToString() == "0")
+                    if (supunit == "0")
                     {
                         if (dr["sensortype"].ToString().ToLower() == "el-wifi-dtc" || dr["sensortype"].ToString().ToLower().Contains("dtp"))
                         {
