@@ -94,7 +94,7 @@ namespace WiFi_TH
                         eventLog1.WriteEntry("TCP Listener Error (receive): " + f.Message, System.Diagnostics.EventLogEntryType.Error);
                     }
                     catch { }
-                    closeit();
+                    this.BeginInvoke(new MethodInvoker(closeit));
                 }
             }
         }
@@ -131,7 +131,11 @@ namespace WiFi_TH
 
             // Reached only after workers finish or the 10 s timeout passes.
             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand("UPDATE closing set safe_to_close = 1", globalclass.dbconn);
-            comm.ExecuteNonQuery();
+            try
+            {
+                comm.ExecuteNonQuery();
+            }
+            catch { }
             comm.Dispose();
 
             try
