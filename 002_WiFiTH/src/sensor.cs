@@ -254,6 +254,7 @@ namespace WiFi_TH
              else
              {
               tempvalue.Visible = true;
+              alarmchk.Checked = false;
                  if (tempunit.Text == "1")
                  {
                   this.panel1.BackgroundImage = global::WiFi_TH.Properties.Resources.ResourceManager.GetObject("sensor_lrg_" + sensortype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus").Replace("+", "plus")) as Image;
