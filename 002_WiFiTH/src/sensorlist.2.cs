@@ -48,6 +48,10 @@ namespace WiFi_TH
             }
             // Old rows go before the new query runs. The hidden alarmfloat panel below is added to
             // the form itself, not innerPanel, so this Clear does not reach it.
+            for (int i = innerPanel.Controls.Count - 1; i >= 0; i--)
+            {
+                innerPanel.Controls[i].Dispose();
+            }
             innerPanel.Controls.Clear();
             // Tables exist only after an earlier fill. The read timer is stopped and stopped is
             // raised before the rows it reads are cleared; ds is then filled again by t3 below.
@@ -231,19 +235,20 @@ namespace WiFi_TH
                 if (tempdec != "")
                 {
                     // el-wifi-th readings are shown to the nearest half degree. tempdec is
-                    // compared as an integer: 3 to 7 become 5; 8 or more round the whole part up
-                    // and drop the decimal; 0 to 2 drop it. Example: 21.4 shows 21.5, 21.8 shows
-                    // 22 and 21.2 shows 21.
+                    // taken in tenths: 3 to 7 become 5; 8 or more move the whole part one away
+                    // from zero and drop the decimal; 0 to 2 drop it. Example: 21.4 shows 21.5,
+                    // 21.8 shows 22 and 21.2 shows 21.
                     if (dr[26].ToString().ToLower() == "el-wifi-th")
                     {
-                        if (Convert.ToInt16(tempdec) >= 3 && Convert.ToInt16(tempdec) <= 7)
+                        int tenths = fractiondigits(tempdec, 1);
+                        if (tenths >= 3 && tenths <= 7)
                         {
                             tempdec = "5";
                         }
-                        else if (Convert.ToInt16(tempdec) >= 8)
+                        else if (tenths >= 8)
                         {
                             tempdec = "";
-                            temp = (Convert.ToInt16(temp) + 1).ToString();
+                            temp = (Convert.ToInt16(temp) + (temp.StartsWith("-") ? -1 : 1)).ToString();
                         }
                         else
                         {
@@ -252,14 +257,15 @@ namespace WiFi_TH
                     }
                     else if (dr[26].ToString().ToLower() == "el-wifi-th+" && globalclass.sensorview != "list")
                     {
-                        if (Convert.ToInt16(tempdec) >= 30 && Convert.ToInt16(tempdec) <= 70)
+                        int hundredths = fractiondigits(tempdec, 2);
+                        if (hundredths >= 30 && hundredths <= 70)
                         {
                             tempdec = "5";
                         }
-                        else if (Convert.ToInt16(tempdec) >= 71)
+                        else if (hundredths >= 71)
                         {
                             tempdec = "";
-                            temp = (Convert.ToInt16(temp) + 1).ToString();
+                            temp = (Convert.ToInt16(temp) + (temp.StartsWith("-") ? -1 : 1)).ToString();
                         }
                         else
                         {
@@ -1568,7 +1574,7 @@ namespace WiFi_TH
                     if (left >= 700)
                     {
                         left = 15;
-                        top = top + Convert.ToInt32(160 * adj);
+                        top = top + 160;
                     }
                     // Alert types get no enlarge icon, matching the missing click-to-enlarge on
                     // their tile.
@@ -1642,6 +1648,12 @@ namespace WiFi_TH
             m_parent.ff.Unfreeze(true);
             return true;
 
+        }
+
+        private static int fractiondigits(string dec, int places)
+        {
+            double frac = Convert.ToDouble("0." + dec, CultureInfo.InvariantCulture);
+            return Convert.ToInt32(Math.Round(frac * Math.Pow(10, places), MidpointRounding.AwayFromZero));
         }
     }
 }
