@@ -537,7 +537,7 @@ namespace WiFi_TH
                         {
                             ptrbatt.Image = Config.getImg("batt4");
                         }
-                        else if (probemsg == 100)
+                        else if (probemsg <= 100)
                         {
                             ptrbatt.Image = Config.getImg("batt5");
                         }
