@@ -619,20 +619,20 @@ namespace WiFi_TH {
 
                     if (sremain != "")
                     {
-                        // sremain is read as a number. 0 to 2 drop the fraction, 3 to 7 become .5,
-                        // and 8 or more round the whole part up. So 23.2 shows 23, 23.6 shows 23.5
-                        // and 23.8 shows 24. Convert.ToInt16 throws on a fraction string beyond
-                        // its range, and that ends the whole pass.
+                        // sremain is taken in tenths. 0 to 2 drop the fraction, 3 to 7 become .5,
+                        // and 8 or more round the whole part away from zero. So 23.2 shows 23, 23.6
+                        // shows 23.5 and 23.8 shows 24.
                         if (dsr[26].ToString().ToLower() == "el-wifi-th")
                         {
-                            if (Convert.ToInt16(sremain) >= 3 && Convert.ToInt16(sremain) <= 7)
+                            int tenths = fractiondigits(sremain, 1);
+                            if (tenths >= 3 && tenths <= 7)
                             {
                                 sremain = "5";
                             }
-                            else if (Convert.ToInt16(sremain) >= 8)
+                            else if (tenths >= 8)
                             {
                                 sremain = "";
-                                stemp = (Convert.ToInt16(stemp) + 1).ToString();
+                                stemp = (Convert.ToInt16(stemp) + (stemp.StartsWith("-") ? -1 : 1)).ToString();
                             }
                             else
                             {
@@ -641,14 +641,15 @@ namespace WiFi_TH {
                         }
                         else if (dsr[26].ToString().ToLower() == "el-wifi-th+" && globalclass.sensorview != "list")
                         {
-                            if (Convert.ToInt16(sremain) >= 30 && Convert.ToInt16(sremain) <= 70)
+                            int hundredths = fractiondigits(sremain, 2);
+                            if (hundredths >= 30 && hundredths <= 70)
                             {
                                 sremain = "5";
                             }
-                            else if (Convert.ToInt16(sremain) >= 71)
+                            else if (hundredths >= 71)
                             {
                                 sremain = "";
-                                stemp = (Convert.ToInt16(stemp) + 1).ToString();
+                                stemp = (Convert.ToInt16(stemp) + (stemp.StartsWith("-") ? -1 : 1)).ToString();
                             }
                             else
                             {

@@ -19,7 +19,7 @@ namespace Tests.WiFiTH
         public SensorListTests()
         {
             db = WiFiTHStart.Start();
-            Logger(1, "00.1E.C0.11.22.33", "Cold Room", "1", "0", "'" + DateTime.Now.AddSeconds(-5).ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            Logger(1, "00.1E.C0.11.22.33", "Cold Room", "1", "0", "'" + DateTime.Now.AddSeconds(-5).ToString("yyyy-MM-dd HH:mm:ss") + "'", "-5.8");
         }
 
         public void Dispose()
@@ -30,10 +30,10 @@ namespace Tests.WiFiTH
             WiFiTHStart.Stop();
         }
 
-        void Logger(int id, string mac, string name, string tempunit, string alarmon, string maxrecdate)
+        void Logger(int id, string mac, string name, string tempunit, string alarmon, string maxrecdate, string temperature)
         {
             Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,oldsampleperiod,nosamples,tempunit,updated,listenerbusy,tempmaxalarm,tempminalarm,humidmaxalarm,humidminalarm,tempmax,tempmin,humidmax,humidmin,tempalarmhold,humidalarmhold,maxsamplestart,dateadded,maxrecdate,insync,alarmon,temperature,humidity,adaptorname) "
-                + "VALUES (" + id + "," + id + "," + id + ",'" + mac + "','" + name + "','EL-WiFi-TH','3.1',60,60,1," + tempunit + ",0,0,1,1,0,0,8,2,80,20,0,0,0,'2026-12-01 10:00:00'," + maxrecdate + ",1," + alarmon + ",20,45,'')");
+                + "VALUES (" + id + "," + id + "," + id + ",'" + mac + "','" + name + "','EL-WiFi-TH','3.1',60,60,1," + tempunit + ",0,0,1,1,0,0,8,2,80,20,0,0,0,'2026-12-01 10:00:00'," + maxrecdate + ",1," + alarmon + "," + temperature + ",45,'')");
         }
 
         /// <summary>
@@ -94,12 +94,13 @@ namespace Tests.WiFiTH
 
         /// <summary>
         /// The rows' state rules: a logger silent for more than 30 s drops out of sync, a logger in
-        /// °F shows its °C reading converted, and a logger in alarm shows "On".
+        /// °F shows its °C reading converted, a logger in alarm shows "On", and a TH logger's
+        /// reading shows to the nearest half degree, away from zero below it.
         /// </summary>
         [Fact]
         public void Rows_ShowSyncUnitAndAlarm()
         {
-            Logger(2, "00.1E.C0.44.55.66", "Freezer", "0", "1", "'" + DateTime.Now.AddSeconds(-40).ToString("yyyy-MM-dd HH:mm:ss") + "'");
+            Logger(2, "00.1E.C0.44.55.66", "Freezer", "0", "1", "'" + DateTime.Now.AddSeconds(-40).ToString("yyyy-MM-dd HH:mm:ss") + "'", "20");
             // The view the start reads from config.wft when it holds none.
             W.globalclass.sensorview = "normal";
             W.outerwin main = new W.outerwin();
@@ -114,7 +115,8 @@ namespace Tests.WiFiTH
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
                 }
-                Assert.Equal("20", Text(list, "sensortemp_1"));
+                Assert.Equal("-6", Text(list, "sensortemp_1"));
+                Assert.Equal("", Text(list, "sensortempremain_1"));
                 Assert.Equal("68", Text(list, "sensortemp_2"));
                 Assert.Equal("Enabled", Text(list, "alarm_1"));
                 Assert.Equal("On", Text(list, "alarm_2"));
