@@ -309,9 +309,8 @@ namespace WiFi_TH
 										
 										// Minutes allowed past due before Not Connected: 1 for
 										// alert rows, 30 when the period exceeds an hour,
-										// otherwise 15. lastr_Alarm is declared outside the row
-										// loop, so a value set for one row carries over to the
-										// rows after it in the same tick.
+										// otherwise 15. lastr_Alarm is set afresh for each row
+										// that reaches this point.
 										if (dr[26].ToString().ToLower().Contains("alert"))
 										{
 											lastr_Alarm = 1;
@@ -319,6 +318,10 @@ namespace WiFi_TH
 										else if (SamplePeriod>3600)
 										{
 											lastr_Alarm = 30;
+										}
+										else
+										{
+											lastr_Alarm = 15;
 										}
 										// The test is strictly greater. At exactly the threshold
 										// the sensor still shows Waiting For Device.
@@ -582,6 +585,10 @@ namespace WiFi_TH
 										else if (SamplePeriod>3600)
 										{
 											lastr_Alarm = 30;
+										}
+										else
+										{
+											lastr_Alarm = 15;
 										}
 										// Only a sensor past the minute threshold gets the red
 										// frame here. Within the threshold the bar stays full
