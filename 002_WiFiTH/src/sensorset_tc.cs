@@ -1067,9 +1067,9 @@ namespace WiFi_TH
         /// </summary>
         private void checkhold()
         {
-            // Visible here is the effective visibility, so it also reads false while the form
-            // itself is not yet shown.
-            if (!highalarmval.Visible && !lowalarmval.Visible)
+            // Enabled is set together with Visible by the alarm toggles, and unlike Visible it
+            // does not read false while the form itself is not yet shown.
+            if (!highalarmval.Enabled && !lowalarmval.Enabled)
             {
                 holdoff.Image = (Bitmap)Config.getImg("checkondis");
                 holdon.Image = (Bitmap)Config.getImg("checkoffdis");
@@ -1323,7 +1323,8 @@ namespace WiFi_TH
 
             if (lowalarmval.Visible)
             {
-                if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "")
+                double parsedval;
+                if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "" || !double.TryParse(lowalarmval.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out parsedval))
                 {
                     MessageBox.Show("You have not entered a low alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     lowalarmval.Focus();
@@ -1342,7 +1343,8 @@ namespace WiFi_TH
 
             if (highalarmval.Visible)
             {
-                if (highalarmval.Text == null || highalarmval.Text.Trim() == "")
+                double parsedval;
+                if (highalarmval.Text == null || highalarmval.Text.Trim() == "" || !double.TryParse(highalarmval.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out parsedval))
                 {
                     MessageBox.Show("You have not entered a high alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     highalarmval.Focus();
@@ -1624,15 +1626,14 @@ namespace WiFi_TH
         /// </summary>
         private void lowalarmval_Leave(object sender, EventArgs e)
         {
-            if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "")
+            float parsedVal;
+            if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "" || !float.TryParse(lowalarmval.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out parsedVal))
             {
                 lowalarmval.Text = LOWESTALARMVAL.ToString().Replace(",", ".");
                 return;
             }
             else
             {
-                // Text that is not a number, such as a lone "-", makes Convert.ToSingle throw
-                // FormatException here.
                 if (Convert.ToSingle(lowalarmval.Text, System.Globalization.CultureInfo.InvariantCulture) > HIGHESTALARMVAL)
                     lowalarmval.Text = HIGHESTALARMVAL.ToString().Replace(",", ".");
                 else if (Convert.ToSingle(lowalarmval.Text, System.Globalization.CultureInfo.InvariantCulture) < LOWESTALARMVAL)
@@ -1648,11 +1649,12 @@ namespace WiFi_TH
         }
 
         /// <summary>
-        /// Same rules as the low box, except that an empty box gets the upper bound.
+        /// Same rules as the low box, except that an empty or unreadable box gets the upper bound.
         /// </summary>
         private void highalarmval_Leave(object sender, EventArgs e)
         {
-            if (highalarmval.Text == null || highalarmval.Text.Trim() == "")
+            float parsedVal;
+            if (highalarmval.Text == null || highalarmval.Text.Trim() == "" || !float.TryParse(highalarmval.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out parsedVal))
             {
                 highalarmval.Text = HIGHESTALARMVAL.ToString().Replace(",", ".");
                 return;
