@@ -245,7 +245,7 @@ namespace WiFi_TH
                                                 checktimer.Enabled = false;
                                                 if (checkit == 13)
                                                 {
-                                                    string ipval = readingval.Text.Replace("#AN:1", "").Replace(":", "");
+                                                    string ipval = readingval.Text.Replace("#AN:1", "").Replace(":", "").Replace("\r\n", "");
                                                     //make sure that the network address between PC and sensor match
 
                                                     if (ipval != null && ipval != "")
