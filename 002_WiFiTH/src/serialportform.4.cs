@@ -177,10 +177,23 @@ namespace WiFi_TH
                                                         getit.Dispose();
                                                         success = true;
 
-                                                        // The data file is recreated before the row is
+                                                        // The data is recreated before the row is
                                                         // updated. A failure shows a message and clears
                                                         // success, but the UPDATE and DELETE still run.
-                                                        if (!globalclass.createCSV(sensorid2, false, true, true, false))
+                                                        if (globalclass.useSQL)
+                                                        {
+                                                            if (!sqlBits.replaceSQLdata(sensorid2, true))
+                                                            {
+                                                                System.Windows.Forms.MessageBox.Show("Error creating SQL data file");
+                                                                success = false;
+                                                            }
+                                                            else
+                                                            {
+                                                                sqlBits.deleteAllData(sensorid2);
+                                                                globalclass.recreateData = true;
+                                                            }
+                                                        }
+                                                        else if (!globalclass.createCSV(sensorid2, false, true, true, false))
                                                         {
                                                             System.Windows.Forms.MessageBox.Show("Error creating data file");
                                                             success = false;
