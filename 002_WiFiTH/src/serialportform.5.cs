@@ -544,6 +544,7 @@ namespace WiFi_TH
             {
                 while (true)
                 {
+                    checkit = 0;
                     serialPort1.WriteLine("#TC" + Environment.NewLine);
                     retryval = 0;
                     checktimer.Enabled = true;
@@ -595,6 +596,7 @@ namespace WiFi_TH
                                 else
                                 {
                                     intcnt++;
+                                    checkit = 100;
                                 }
                             }
                         }
