@@ -202,6 +202,7 @@ namespace WiFi_TH
                                     else
                                     {
                                         attemptcount++;     // next attempt
+                                        checkit = 100;
                                     }
                                 }
 
