@@ -837,14 +837,14 @@ namespace WiFi_TH
                     if (dr["tempunit"].ToString() == "1")
                         buff += string.Format("{0:0.00}", dr2["reading1"].ToString().Replace(",", ".")) + ",";
                     else
-                        buff += string.Format("{0:0.00}", globalclass.ctof(Convert.ToDouble(dr2["reading1"].ToString(), System.Globalization.CultureInfo.InvariantCulture))).Replace(",", ".") + ",";
+                        buff += string.Format("{0:0.00}", globalclass.ctof(Convert.ToDouble(dr2["reading1"], System.Globalization.CultureInfo.InvariantCulture))).Replace(",", ".") + ",";
                 }
                 else
                 {
                     if (dr["tempunit"].ToString() == "1")
                         buff += string.Format("{0:0.0}", dr2["reading1"].ToString().Replace(",",".")) + ",";
                     else
-                        buff += string.Format("{0:0.0}", globalclass.ctof(Convert.ToDouble(dr2["reading1"].ToString(), System.Globalization.CultureInfo.InvariantCulture))).Replace(",", ".") + ",";
+                        buff += string.Format("{0:0.0}", globalclass.ctof(Convert.ToDouble(dr2["reading1"], System.Globalization.CultureInfo.InvariantCulture))).Replace(",", ".") + ",";
                 }
                 // Each enabled threshold is repeated on every row as a constant column.
                 if (Convert.ToByte(dr["channel1maxalarm"]) != 0)
