@@ -1438,10 +1438,11 @@ namespace WiFi_TH
             if (!Config.hideSection(10))
             {
                 #region Validation
+                double parsedval;
                 if (lowalarmval.Visible)
                 {
-                    // Check for empty value
-                    if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "")
+                    // Check for an empty value or one that is not a number
+                    if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "" || !double.TryParse(lowalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                     {
                         MessageBox.Show("You have not entered a low alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         lowalarmval.Focus();
@@ -1465,8 +1466,8 @@ namespace WiFi_TH
 
                 if (highalarmval.Visible)
                 {
-                    // Check for empty value
-                    if (highalarmval.Text == null || highalarmval.Text.Trim() == "")
+                    // Check for an empty value or one that is not a number
+                    if (highalarmval.Text == null || highalarmval.Text.Trim() == "" || !double.TryParse(highalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                     {
                         MessageBox.Show("You have not entered a high alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         highalarmval.Focus();
@@ -1676,7 +1677,8 @@ namespace WiFi_TH
             // If enhanced sensor
             if (globalclass.sensortype.Contains("+"))
             {
-                if (lowalarmval.Text != null && !(lowalarmval.Text.Equals("")))
+                float parsedval;
+                if (lowalarmval.Text != null && !(lowalarmval.Text.Equals("")) && float.TryParse(lowalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                 {
                     if (Convert.ToSingle(lowalarmval.Text, CultureInfo.InvariantCulture) > HIGHESTALARMVAL)
                     {
@@ -1695,8 +1697,8 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    // An empty low box on leave falls back to the lowest allowed level, so
-                    // saveglobs never sees an empty value for "+" sensors.
+                    // An empty or unreadable low box on leave falls back to the lowest allowed
+                    // level, so saveglobs never sees such a value for "+" sensors.
                     lowalarmval.Text = LOWESTALARMVAL.ToString().Replace(",", ".");
                 }
                 dontupdate = true;
@@ -1721,7 +1723,8 @@ namespace WiFi_TH
             // If enhanced sensor
             if (globalclass.sensortype.Contains("+"))
             {
-                if (highalarmval.Text != null && !(highalarmval.Text.Equals("")))
+                float parsedval;
+                if (highalarmval.Text != null && !(highalarmval.Text.Equals("")) && float.TryParse(highalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                 {
                     if (Convert.ToSingle(highalarmval.Text, CultureInfo.InvariantCulture) > HIGHESTALARMVAL)
                     {
@@ -1740,8 +1743,8 @@ namespace WiFi_TH
                 }
                 else
                 {
-                    // An empty high box falls back to the highest allowed level, the opposite end
-                    // from the low box.
+                    // An empty or unreadable high box falls back to the highest allowed level, the
+                    // opposite end from the low box.
                     highalarmval.Text = HIGHESTALARMVAL.ToString().Replace(",", ".");
                 }
                 dontupdate = true;
