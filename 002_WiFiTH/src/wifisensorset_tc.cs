@@ -428,7 +428,7 @@ namespace WiFi_TH
                 {
                     string letter = letters[i];
                     createPanelForAlarmItem(i, toppos, letter, "tp_ProbeTypePnl_", "tp_ProbeTypeLabel_", tp_probeTypePanel);
-                    if (globalclass.probetype == i)
+                    if (probe == i)
                     {
                         probetype.Text = letter;
                     }
@@ -1176,7 +1176,7 @@ namespace WiFi_TH
         /// </summary>
         private void checkhold()
         {
-            if (!highalarmval.Visible && !lowalarmval.Visible)
+            if (!highalarmval.Enabled && !lowalarmval.Enabled)
             {
                 holdoff.Image = Config.getImg("checkondis");
                 holdon.Image = Config.getImg("checkoffdis");
@@ -1415,7 +1415,8 @@ namespace WiFi_TH
             }
             if (lowalarmval.Visible)
             {
-                if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "")
+                double parsedval;
+                if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "" || !double.TryParse(lowalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                 {
                     MessageBox.Show("You have not entered a low alarm value",
                                     "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1434,7 +1435,8 @@ namespace WiFi_TH
             }
             if (highalarmval.Visible)
             {
-                if (highalarmval.Text == null || highalarmval.Text.Trim() == "")
+                double parsedval;
+                if (highalarmval.Text == null || highalarmval.Text.Trim() == "" || !double.TryParse(highalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedval))
                 {
                     MessageBox.Show("You have not entered a high alarm value",
                                     "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -1769,7 +1771,8 @@ namespace WiFi_TH
         /// </summary>
         private void lowalarmval_Leave(object sender, EventArgs e)
         {
-            if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "")
+            float parsedVal;
+            if (lowalarmval.Text == null || lowalarmval.Text.Trim() == "" || !float.TryParse(lowalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedVal))
             {
                 lowalarmval.Text = LOWESTALARMVAL.ToString().Replace(",", ".");
                 return;
@@ -1793,7 +1796,8 @@ namespace WiFi_TH
 
         private void highalarmval_Leave(object sender, EventArgs e)
         {
-            if (highalarmval.Text == null || highalarmval.Text.Trim() == "")
+            float parsedVal;
+            if (highalarmval.Text == null || highalarmval.Text.Trim() == "" || !float.TryParse(highalarmval.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsedVal))
             {
                 highalarmval.Text = HIGHESTALARMVAL.ToString().Replace(",", ".");
                 return;
