@@ -588,6 +588,7 @@ namespace WiFi_TH
                         globalclass.channel1name = "Temperature";
                         break;
                     case "El-WiFi-TH":
+                    case "EL-WiFi-TH":
                     case "EL-WiFi-TH+":
                         globalclass.channel1name = "Temperature";
                         globalclass.channel2name = "Humidity";
@@ -704,7 +705,7 @@ namespace WiFi_TH
                 {
                     try
                     {
-                        globalclass.tempmax = Convert.ToSingle(currRowup["tempmax_label"], CultureInfo.InvariantCulture);
+                        globalclass.tempmax = Convert.ToSingle(currRow["tempmax_label"], CultureInfo.InvariantCulture);
                     }
                     catch
                     {
@@ -728,7 +729,7 @@ namespace WiFi_TH
                 {
                     try
                     {
-                        globalclass.tempmin = Convert.ToSingle(currRowup["tempmin_label"], CultureInfo.InvariantCulture);
+                        globalclass.tempmin = Convert.ToSingle(currRow["tempmin_label"], CultureInfo.InvariantCulture);
                     }
                     catch
                     {
@@ -1094,6 +1095,10 @@ namespace WiFi_TH
                             catch { }
                         }
                     }
+                    if (sfvstring == "")
+                    {
+                        sfvstring = "1";
+                    }
                     if (Convert.ToDouble(sfvstring, CultureInfo.InvariantCulture) < Convert.ToDouble(globalclass.minsensorfv, CultureInfo.InvariantCulture))
                     {
                         globalclass.minsensorfv = sfvstring;
@@ -1109,6 +1114,7 @@ namespace WiFi_TH
                         globalclass.channel1name = "Temperature";
                         break;
                     case "El-WiFi-TH":
+                    case "EL-WiFi-TH":
                     case "EL-WiFi-TH+":
                         globalclass.channel1name = "Temperature";
                         globalclass.channel2name = "Humidity";
