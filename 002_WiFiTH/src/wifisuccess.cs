@@ -98,6 +98,8 @@ namespace WiFi_TH
             {
                 globalclass.tempmax = Convert.ToDouble(ftoc(globalclass.tempmax), CultureInfo.InvariantCulture);
                 globalclass.tempmin = Convert.ToDouble(ftoc(globalclass.tempmin), CultureInfo.InvariantCulture);
+                globalclass.tempmax2 = Convert.ToDouble(ftoc(globalclass.tempmax2), CultureInfo.InvariantCulture);
+                globalclass.tempmin2 = Convert.ToDouble(ftoc(globalclass.tempmin2), CultureInfo.InvariantCulture);
             }
 
             // If firmware earlier than 3 don't allow audit or alarms
@@ -472,7 +474,7 @@ namespace WiFi_TH
 
                             // Update sensor - unit temp not yet shown on unit so updated directly
                             cmd = new OleDbCommand("UPDATE sensors set updated = 1, tempunit = " + globalclass.tempunit.ToString() + ", nosamples = " + globalclass.nosamples.ToString() +
-                                ", tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + globalclass.humidalarmhold + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + sensors[i].ToString(), globalclass.dbconn);
+                                ", tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + ((globalclass.sensortype.ToLower() == "el-wifi-dtc" || globalclass.sensortype.ToLower().Contains("el-wifi-dtp")) ? globalclass.tempalarmhold2.ToString() : globalclass.humidalarmhold.ToString()) + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + sensors[i].ToString(), globalclass.dbconn);
                             try
                             {
                                 cmd.ExecuteNonQuery();
@@ -604,7 +606,7 @@ namespace WiFi_TH
                                     if (!bfailed)
                                     {
                                         // Update sensor
-                                        cmd = new OleDbCommand("UPDATE sensors set updated = 1, tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + globalclass.humidalarmhold + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + globalclass.sensorlistvals.ToString(), globalclass.dbconn);
+                                        cmd = new OleDbCommand("UPDATE sensors set updated = 1, tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + ((globalclass.sensortype.ToLower() == "el-wifi-dtc" || globalclass.sensortype.ToLower().Contains("el-wifi-dtp")) ? globalclass.tempalarmhold2.ToString() : globalclass.humidalarmhold.ToString()) + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + globalclass.sensorlistvals.ToString(), globalclass.dbconn);
                                         try
                                         {
                                             cmd.ExecuteNonQuery();
@@ -679,7 +681,7 @@ namespace WiFi_TH
                                 {
                                     // Update sensor - unit temp not yet shown on unit so updated directly
                                     cmd = new OleDbCommand("UPDATE sensors set updated = 1, tempunit = " + globalclass.tempunit.ToString() + ", nosamples = " + globalclass.nosamples.ToString() +
-                                        ", tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + globalclass.humidalarmhold + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + globalclass.sensorlistvals.ToString(), globalclass.dbconn);
+                                        ", tempalarmhold = " + globalclass.tempalarmhold + ", humidalarmhold = " + ((globalclass.sensortype.ToLower() == "el-wifi-dtc" || globalclass.sensortype.ToLower().Contains("el-wifi-dtp")) ? globalclass.tempalarmhold2.ToString() : globalclass.humidalarmhold.ToString()) + ", audit = " + globalclass.audit.ToString() + " where sensorno = " + globalclass.sensorlistvals.ToString(), globalclass.dbconn);
                                     try
                                     {
                                         cmd.ExecuteNonQuery();
