@@ -155,7 +155,7 @@ namespace LogViewer.Views
 
                     result = System.Reflection.Assembly.Load(block);
                 }
-                else
+                else if (!new System.Reflection.AssemblyName(args.Name).Name.EndsWith(".resources"))
                 {
 
                     System.Windows.MessageBox.Show("Failed to load embedded assembly: " + fileName);
@@ -820,7 +820,7 @@ namespace LogViewer.Views
                 double end = (double)Application.Current.Properties["EndDate"];
 
                 DataView dv = new DataView(dataToView);
-                dv.RowFilter = "rowid >= " + start.ToString() + " and rowid <= " + end.ToString();
+                dv.RowFilter = "filter >= " + Math.Floor(start).ToString().Replace(",", ".") + " and filter <= " + end.ToString().Replace(",", ".");
 
                 if (dv.Count > 50000)
                 {
@@ -2173,9 +2173,9 @@ namespace LogViewer.Views
                 double end = (double)Application.Current.Properties["EndDate"];
 
                 DataView dv = new DataView(dataToView);
-                // rowid bounds are compared directly with the chart StartDate/EndDate values.
+                // filter values are compared directly with the chart StartDate/EndDate values.
                 if (usefilter)
-                    dv.RowFilter = "rowid >= " + start.ToString() + " and rowid <= " + end.ToString();
+                    dv.RowFilter = "filter >= " + Math.Floor(start).ToString().Replace(",", ".") + " and filter <= " + end.ToString().Replace(",", ".");
 
 
                 for (int i = 0; i < dv.Count; i++)
@@ -2854,6 +2854,7 @@ namespace LogViewer.Views
                             // Only editable cells, i.e. the comment column, get the comma blocker.
                             if (!cell.IsReadOnly)
                             {
+                                cell.PreviewTextInput -= new System.Windows.Input.TextCompositionEventHandler(PreviewTextInput);
                                 cell.PreviewTextInput += new System.Windows.Input.TextCompositionEventHandler(PreviewTextInput);
                             }
                         }
