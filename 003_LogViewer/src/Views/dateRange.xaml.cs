@@ -79,8 +79,8 @@ namespace LogViewer.Views
             // preselected.
             try
             {
-                home_starttime = Convert.ToDateTime(Application.Current.Properties[350]); //Get start datetime
-                home_endtime = Convert.ToDateTime(Application.Current.Properties[351]); //Get end datetime
+                home_starttime = Convert.ToDateTime(Application.Current.Properties[350] ?? m_starttime); //Get start datetime
+                home_endtime = Convert.ToDateTime(Application.Current.Properties[351] ?? m_endtime); //Get end datetime
             }
             catch
             {
@@ -177,8 +177,9 @@ namespace LogViewer.Views
                 }
             }
             
-            // Throws on an empty box, because Convert.ToInt32 of "" fails.
-            int val = Convert.ToInt32(m_selectedTimeElement.Text);
+            // An empty or unparseable box counts as 0.
+            int val;
+            if (!int.TryParse(m_selectedTimeElement.Text, out val)) val = 0;
             if (img.Name == "starttimeupbutton" || img.Name == "endtimeupbutton")
             { 
                 val++;
