@@ -77,6 +77,14 @@ namespace FieldUpdate
                         continue;
                     }
 
+                    if (entry.IsDirectory)
+                    {
+                        Directory.CreateDirectory(targetPath);
+                        continue;
+                    }
+
+                    Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
+
                     FileStream fileStreamOut = new FileStream(targetPath, FileMode.Create, FileAccess.Write);
 
                     while ((size = zipInStream.Read(buffer, 0, buffer.Length)) > 0)
