@@ -115,6 +115,7 @@ namespace FieldUpdate
                                     else
                                     {
                                         errorneedreset++;
+                                        checkit = 100;
                                     }
                                 }
                             }
@@ -406,6 +407,7 @@ namespace FieldUpdate
                                 else
                                 {
                                     errorneedreset++;
+                                    checkit = 100;
                                 }
                             }
                         }
@@ -494,6 +496,7 @@ namespace FieldUpdate
                                 else
                                 {
                                     errorneedreset++;
+                                    checkit = 100;
                                 }
                             }
                         }
