@@ -244,7 +244,7 @@ namespace WiFi_TH
             var menu1 = ((ToolStripMenuItem)sender);
             ContextMenuStrip cms = ((ContextMenuStrip)menu1.Owner);
             Control controlX = cms.SourceControl;
-            int sensorandella = 0;
+            int sensornoo = 0;
             // The menu's SourceControl may be the logger's Panel, Label or PictureBox, each named
             // "prefix_N" where N is the logger number. A failed cast, a name without '_' or a
             // non-numeric N falls through to the next try. If all three fail, the click is
@@ -252,24 +252,22 @@ namespace WiFi_TH
             try
             {
                 var p1 = ((Panel)(controlX));
-                string[] sensortypebit = p1.Name.Split('_');
-                sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                string[] parts = p1.Name.Split('_');
+                sensornoo = System.Convert.ToInt32(parts[1]);
             }
             catch { 
                 try
                 {
                     var p1 = ((Label)(controlX));
-                    string e1 = p1.Name;
-                    string[] sensortypebit = p1.Name.Split('_');
-                    sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                    string[] parts = p1.Name.Split('_');
+                    sensornoo = System.Convert.ToInt32(parts[1]);
                 }
                 catch { 
                     try
                     {
                         var p1 = ((PictureBox)(controlX));
-                        string e1 = p1.Name;
-                        string[] sensortypebit = p1.Name.Split('_');
-                        sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                        string[] parts = p1.Name.Split('_');
+                        sensornoo = System.Convert.ToInt32(parts[1]);
                     }
                     catch { 
                         return;
@@ -277,7 +275,7 @@ namespace WiFi_TH
                 }
             }
             // An EL-WiFi-Alert keeps no readings, so the request stops before any confirmation.
-            if (innerPanel.Controls[("sensor_" + sensorandella)].Controls[("sensortype_" + sensorandella)].Text.ToLower() == "el-wifi-alert")
+            if (innerPanel.Controls[("sensor_" + sensornoo)].Controls[("sensortype_" + sensornoo)].Text.ToLower() == "el-wifi-alert")
             {
                 MessageBox.Show("The EL-WiFi-Alert does not store readings", ("No Readings"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -307,7 +305,7 @@ namespace WiFi_TH
                 archiveDelData = true;
             }
             OleDbCommand ccomr = new OleDbCommand((("SELECT sensorid from sensors where sensorno = "
-                            + (sensorandella + ""))), globalclass.dbconn);
+                            + (sensornoo + ""))), globalclass.dbconn);
             // When no row matches, ExecuteScalar returns null rather than DBNull.Value, so this
             // block still runs and Convert.ToInt32 turns the null into a sensorid of 0.
             if ((ccomr.ExecuteScalar() != DBNull.Value)) {
@@ -465,31 +463,28 @@ namespace WiFi_TH
             var menu1 = ((ToolStripMenuItem)sender);
             ContextMenuStrip cms = ((ContextMenuStrip)menu1.Owner);
             Control controlX = cms.SourceControl;
-            int sensorandella = 0;
+            int sensornoo = 0;
             try
             {
                 var p1 = ((Panel)(controlX));
-                string e1 = p1.Name;
-                string[] sensortypebit = p1.Name.Split('_');
-                sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                string[] parts = p1.Name.Split('_');
+                sensornoo = System.Convert.ToInt32(parts[1]);
             }
             catch
             {
                 try
                 {
                     var p1 = ((Label)(controlX));
-                    string e1 = p1.Name;
-                    string[] sensortypebit = p1.Name.Split('_');
-                    sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                    string[] parts = p1.Name.Split('_');
+                    sensornoo = System.Convert.ToInt32(parts[1]);
                 }
                 catch
                 {
                     try
                     {
                         var p1 = ((PictureBox)(controlX));
-                        string e1 = p1.Name;
-                        string[] sensortypebit = p1.Name.Split('_');
-                        sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                        string[] parts = p1.Name.Split('_');
+                        sensornoo = System.Convert.ToInt32(parts[1]);
                     }
                     catch
                     {
@@ -501,12 +496,12 @@ namespace WiFi_TH
             {
                 // A database error is swallowed, and alarmalready below is cleared whether or not
                 // the UPDATE ran.
-                OleDbCommand ccomr = new OleDbCommand("UPDATE sensors set resetalarm = 1 where sensorno = " + sensorandella, globalclass.dbconn);
+                OleDbCommand ccomr = new OleDbCommand("UPDATE sensors set resetalarm = 1 where sensorno = " + sensornoo, globalclass.dbconn);
                 ccomr.ExecuteNonQuery();
             }
             catch { 
             }
-            innerPanel.Controls["sensor_" + sensorandella].Controls["alarmalready_" + sensorandella].Text = "";
+            innerPanel.Controls["sensor_" + sensornoo].Controls["alarmalready_" + sensornoo].Text = "";
         }
 
         private void sensorlist_KeyDown(object sender, KeyEventArgs e)
@@ -650,31 +645,28 @@ namespace WiFi_TH
                 var menu1 = ((ToolStripMenuItem)sender);
                 ContextMenuStrip cms = ((ContextMenuStrip)menu1.Owner);
                 Control controlX = cms.SourceControl;
-                int sensorandella = 0;
+                int sensornoo = 0;
                 try
                 {
                     var p1 = ((Panel)(controlX));
-                    string e1 = p1.Name;
-                    string[] sensortypebit = p1.Name.Split('_');
-                    sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                    string[] parts = p1.Name.Split('_');
+                    sensornoo = System.Convert.ToInt32(parts[1]);
                 }
                 catch
                 {
                     try
                     {
                         var p1 = ((Label)(controlX));
-                        string e1 = p1.Name;
-                        string[] sensortypebit = p1.Name.Split('_');
-                        sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                        string[] parts = p1.Name.Split('_');
+                        sensornoo = System.Convert.ToInt32(parts[1]);
                     }
                     catch
                     {
                         try
                         {
                             var p1 = ((PictureBox)(controlX));
-                            string e1 = p1.Name;
-                            string[] sensortypebit = p1.Name.Split('_');
-                            sensorandella = System.Convert.ToInt32(sensortypebit[1]);
+                            string[] parts = p1.Name.Split('_');
+                            sensornoo = System.Convert.ToInt32(parts[1]);
                         }
                         catch
                         {
@@ -682,7 +674,7 @@ namespace WiFi_TH
                         }
                     }
                 }
-                OleDbCommand ccomr = new OleDbCommand("SELECT sensorid from sensors where sensorno = " + sensorandella, globalclass.dbconn);
+                OleDbCommand ccomr = new OleDbCommand("SELECT sensorid from sensors where sensorno = " + sensornoo, globalclass.dbconn);
                 // As with the delete handler, a missing row gives null rather than DBNull.Value,
                 // which passes this test and becomes sensorid 0.
                 if (ccomr.ExecuteScalar() != DBNull.Value)
@@ -710,8 +702,8 @@ namespace WiFi_TH
         private void insync_CheckedChanged(object sender, EventArgs e)
         {
             var cb = ((CheckBox)sender);
-            string[] sensorandella = cb.Name.Split('_');
-            string sensorno = sensorandella[1];
+            string[] parts = cb.Name.Split('_');
+            string sensorno = parts[1];
             // Checked hides the readings and, except in list view, shows the sync image. Unchecked
             // restores them according to logger type.
             if ((cb.Checked))
