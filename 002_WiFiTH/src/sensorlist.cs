@@ -284,6 +284,7 @@ namespace WiFi_TH {
             string stemp = "";
             string sremain = "";
             string shumid = "";
+            bool ring = false;
 
             try
             {
@@ -366,10 +367,10 @@ namespace WiFi_TH {
                         innerPanel.Controls["sensor_" + dsr[4].ToString()].Controls["battery_" + dsr[4].ToString()].Text = dsr["battery"].ToString() + "%";
 
                         // The (bool) cast throws on a null alarmon and ends the pass. While an
-                        // alarm is on and not muted, the sound restarts on every pass for every
-                        // alarmed row. ring.wav must be beside the exe: Mono loads it on another
-                        // thread, where the catch below does not reach. alarmalready
-                        // is only set to "1" here and never cleared.
+                        // alarm is on and not muted, the row asks for the sound, which starts once
+                        // a pass at the end, however many rows are in alarm. ring.wav must be beside
+                        // the exe: Mono loads it on another thread, where the catch there does not
+                        // reach. alarmalready is only set to "1" here and never cleared.
                         if ((bool)dsr["alarmon"] == true)
                         {
                             if (innerPanel.Controls["sensor_" + dsr[4].ToString()].Controls["alarmalready_" + dsr[4].ToString()].Text != "1")
@@ -379,14 +380,7 @@ namespace WiFi_TH {
 
                             if (mute.Checked == false)
                             {
-                                try
-                                {
-                                    simpleSound.Play();
-                                }
-                                catch
-                                {
-
-                                }
+                                ring = true;
                             }
 
                             innerPanel.Controls["sensor_" + dsr[4].ToString()].Controls["alarm_" + dsr[4].ToString()].Text = "On";
@@ -414,14 +408,7 @@ namespace WiFi_TH {
 
                             if (mute.Checked == false)
                             {
-                                try
-                                {
-                                    simpleSound.Play();
-                                }
-                                catch
-                                {
-
-                                }
+                                ring = true;
                             }
                             innerPanel.Controls["sensor_" + dsr[4].ToString()].Controls["alarm_" + dsr[4].ToString()].Text = "On";
                         }
@@ -790,6 +777,18 @@ namespace WiFi_TH {
             }
             catch
             {
+            }
+
+            if (ring == true)
+            {
+                try
+                {
+                    simpleSound.Play();
+                }
+                catch
+                {
+
+                }
             }
         }
            
