@@ -48,8 +48,10 @@ namespace WiFi_TH
                 MessageBox.Show("You have not entered a high alarm value", "Missing Alarm Level", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (lowalarmval.Text.Trim() == "") lowalarmval.Text = "0";
-            if (highalarmval.Text.Trim() == "") highalarmval.Text = "0";
+            // A box that holds no number counts as 0, as an empty one does, so an unticked box
+            // never stops the save.
+            if (!double.TryParse(lowalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out low)) lowalarmval.Text = "0";
+            if (!double.TryParse(highalarmval.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out high)) highalarmval.Text = "0";
             if (lowalarm.Checked && highalarm.Checked)
             {
                 if (Convert.ToDouble(lowalarmval.Text, CultureInfo.InvariantCulture) > Convert.ToDouble(highalarmval.Text, CultureInfo.InvariantCulture))
