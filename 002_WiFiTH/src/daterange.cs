@@ -340,10 +340,11 @@ namespace WiFi_TH
 				if (timeSpan.TotalDays > 7.0)
 				{
 					// For spans over a week, the end arrow is placed just right of the data end
-					// derived by getdatagaps. For example, a right edge of 300 gives 307 / 15 = 20
-					// by integer division, so end = 21 and start = 20.
+					// derived by getdatagaps in the bar's 720 design px, 15 to each of the 48 steps
+					// at any scale. For example, a right edge of 300 gives 307 / 15 = 20 by integer
+					// division, so end = 21 and start = 20.
 					int num = this.dataline.Left + this.dataline.Width + 7;
-					int num2 = this.endarrow.Width / 48;
+					int num2 = 720 / 48;
 					this.endarrow.Value = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(num / num2, CultureInfo.InvariantCulture))) + 1;
 					this.startarrow.Value = this.endarrow.Value - 1;
 				}

@@ -25,14 +25,16 @@ namespace Tests.WiFiTH
             // No readings, an archived copy and another logger's file: none is listed.
             "Sensor00-1E-C0-11-22-33_7_11_2026_1_0_0_8_11_2026_1_0_0.sdf",
             "oldSensor00-1E-C0-11-22-33_9_11_2026_1_0_0_10_11_2026_1_0_0.sdf",
-            "Sensor00-1E-C0-44-55-66_11_11_2026_1_0_0_12_11_2026_1_0_0.sdf"
+            "Sensor00-1E-C0-44-55-66_11_11_2026_1_0_0_12_11_2026_1_0_0.sdf",
+            // Logger 2: readings over more than a week.
+            "Sensor00-1E-C0-AA-BB-CC_13_11_2026_0_0_0_28_11_2026_0_0_0.sdf"
         };
 
         public DateRangeTests()
         {
             db = WiFiTHStart.Start();
             Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,tempunit,dateadded) VALUES (1,1,1,'00.1E.C0.11.22.33','Cold Room','EL-WiFi-TH','3.1',60,1,'2026-11-01 10:00:00')");
-            int[] readings = { 2, 1, 3, 0, 1, 1 };
+            int[] readings = { 2, 1, 3, 0, 1, 1, 1 };
             for (int i = 0; i < names.Length; i++)
             {
                 string file = Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(documents, names[i]));
@@ -75,6 +77,23 @@ namespace Tests.WiFiTH
                     // The current file is listed last.
                     Range(new DateTime(2026, 11, 20, 8, 15, 0), new DateTime(2026, 11, 21, 9, 0, 0)), "3 READINGS"
                 }, rows.Select(l => l.Text).ToArray());
+            }
+            finally
+            {
+                page.Close();
+            }
+        }
+
+        [Fact]
+        public void ReadingsOverMoreThanAWeek_OpenOnTheLastFile()
+        {
+            Repo.Scalar(db, "INSERT INTO sensors (sensorid,sensorno,so,macaddress,sensorname,sensortype,firmwareversion,sampleperiod,tempunit,dateadded) VALUES (2,2,2,'00.1E.C0.AA.BB.CC','Store','EL-WiFi-TH','3.1',60,1,'2026-11-01 10:00:00')");
+            W.daterange page = new W.daterange(new W.outerwin(), 2);
+            page.Show();
+            try
+            {
+                Label[] rows = page.Controls.Find("panel1", true)[0].Controls.OfType<Label>().OrderBy(l => l.Top).ThenBy(l => l.Left).ToArray();
+                Assert.Equal(new[] { Range(new DateTime(2026, 11, 13), new DateTime(2026, 11, 28)), "1 READINGS" }, rows.Select(l => l.Text).ToArray());
             }
             finally
             {
