@@ -22,7 +22,11 @@ namespace Tests.WiFiTH
             W.databits data = new W.databits();
             Assert.True(data.dataconnect(db, true));
             data.populateConfig();
-            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), W.Config.softwarename));
+            string documents = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), W.Config.softwarename);
+            Directory.CreateDirectory(documents);
+            // Readings that an earlier run archived for the test logger are not this run's.
+            foreach (string file in Directory.GetFiles(documents, "Sensor00-1E-C0-11-22-33_*.sdf"))
+                File.Delete(file);
             AppDomain.CurrentDomain.SetData("DataDirectory", Application.StartupPath);
             File.Delete(Path.Combine(Application.StartupPath, "blsensor.sdf"));
             Repo.MakeDb("002_WiFiTH/src/blsensor.sql", Path.Combine(Application.StartupPath, "blsensor.sdf"));
