@@ -553,12 +553,12 @@ namespace FieldUpdate
                     val = BitConverter.ToString(data, i * 32, 32).Replace("-", "");
                     hexValue = (16 + (i * 32)).ToString("X");// the first 16 bytes are the header, so need to shift data by 16 bytes for each data so as not to overwrite the header section in flash
                     hexValue2 = (32).ToString("X");
-                    // An all-FF block other than the last ends the transfer and reports success;
-                    // no later block is sent.
+                    // An all-FF block other than the last is not sent, as the erased flash
+                    // already holds FF; it counts on the bar and the next block follows.
                     if (val == "FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF")
                     {
-                        checktimer.Interval = 500;
-                        return true;
+                        frm.updateProgress();
+                        continue;
                     }
                 }
                 else//last one

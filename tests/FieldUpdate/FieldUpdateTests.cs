@@ -79,6 +79,11 @@ namespace Tests.FieldUpdate
                 FU.globalclass.temppath = dir;
                 FU.globalclass.doingfinal = false;
                 byte[] image = Image("2.10", 100);
+                // A run of FF in the body's second block: the blocks after it are still sent.
+                for (int i = 48; i < 80; i++)
+                {
+                    image[i] = 0xFF;
+                }
                 FU.serialportform sport = new FU.serialportform(null);
                 sport.Show();
                 Assert.True(sport.runPluginTest(logger.Port));
