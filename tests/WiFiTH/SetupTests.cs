@@ -1,6 +1,8 @@
 extern alias WiFiTHExe;
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using W = WiFiTHExe::WiFi_TH;
@@ -55,6 +57,52 @@ namespace Tests.WiFiTH
                 Assert.Equal("ColdRoom", Repo.Scalar(db, "select sensorname from sensors where macaddress = '00.1E.C0.11.22.33'"));
                 Assert.Equal(8.0, Convert.ToDouble(Repo.Scalar(db, "select tempmax from sensors")));
                 Assert.True(File.Exists(WiFiTHStart.LoggerFile));
+            }
+        }
+
+        /// <summary>
+        /// A dual-channel logger on a comma-decimal locale: its fractional channel-2 limits are
+        /// stored in the humid* columns when it is added, and a replace stores its new second probe.
+        /// </summary>
+        [Fact]
+        public void DualChannelSave_OnCommaLocale_StoresChannel2()
+        {
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            // An error message box would wait for a click; it is closed so the failure shows.
+            Timer dismiss = new Timer { Interval = 500, Enabled = true };
+            dismiss.Tick += (s, e) => Array.ForEach(Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray(), f => f.Close());
+            using (StandInLogger logger = new StandInLogger())
+            {
+                W.globalclass.sensorname = "Freezer";
+                W.globalclass.sampleperiod = 60;
+                W.globalclass.nosamples = 1;
+                W.globalclass.tempunit = 1;
+                W.globalclass.sensorip = "000.000.000.000";
+                W.globalclass.ssid = "HomeNet";
+                W.globalclass.sensortype = "EL-WiFi-DTC";
+                W.globalclass.sensorfv = "3.10";
+                W.globalclass.fullsensorfv = "2.3.12 / 4";
+                W.globalclass.networkadaptor = "";
+                W.globalclass.tempmax2 = -18.5; W.globalclass.tempmaxalarm2 = 1;
+                W.globalclass.tempmin2 = -25.5; W.globalclass.tempminalarm2 = 1;
+                W.globalclass.probetype = 1;
+                W.globalclass.probetype2 = 2;
+                try
+                {
+                    Assert.True(sport.runPluginTest(logger.Port));
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    Assert.True(sport.saveTCP("Freezer,60,1,08,02,00,00,1,1,0,0,1,0,0"));
+                    W.globalclass.probetype2 = 3;
+                    Assert.True(sport.saveTCP("Freezer,60,1,08,02,00,00,1,1,0,0,1,0,0"));
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    dismiss.Dispose();
+                    W.globalclass.probetype = 0;
+                    W.globalclass.probetype2 = 0;
+                }
+                Assert.Equal("-18.5,-25.5,3", Repo.Scalar(db, "select humidmax || ',' || humidmin || ',' || probetype2 from sensors"));
             }
         }
 
