@@ -828,9 +828,9 @@ namespace WiFi_TH
             Label lprobetype = (Label)innerPanel.Controls["sensor_" + sensorno].Controls["sensortype_" + sensorno];
             CheckBox ch = (CheckBox)innerPanel.Controls["sensor_" + sensorno].Controls["insync_" + sensorno];
 
-            // Runs in every view except list, grid included, and always picks sensor_small_
-            // images. It does not look at the error code or the alarm, so any error or alarm image
-            // is replaced by the plain one for the new unit.
+            // Runs in every view except list and picks the plain sensor_small_ image for the new
+            // unit. errorcode_TextChanged then redraws it for the view, the error code and the
+            // alarm, so the grid keeps its sensor_med_ images and an error or alarm image stays.
             if (globalclass.sensorview != "list")
             {
                 if (ch.Checked)
@@ -846,6 +846,7 @@ namespace WiFi_TH
                     ptr.BackgroundImage = (System.Drawing.Bitmap)WiFi_TH.Properties.Resources.ResourceManager.GetObject("sensor_small_f_" + lprobetype.Text.ToString().ToLower().Replace("el-wifi-", "").Replace("+", "plus"));
                 }
             }
+            errorcode_TextChanged(((TextBox)(innerPanel.Controls["sensor_" + sensorno].Controls["errorcode_" + sensorno])), null);
         }
     }
 }
