@@ -521,10 +521,31 @@ namespace Chart2DControl.Models
             Byte columnCounter = 1;
             // Each entry is placed by a small state machine. counter selects the row kind (0
             // heading, 1 max/min, 2 avg/std, 3 separator), and columnCounter selects the left or
-            // right cell. An entry that arrives while counter is 3 is not shown; the separator
-            // line takes its place.
+            // right cell. The separator takes no entry: it is drawn before the next group's
+            // heading, which then goes on the row below it.
             foreach (String s in theStats)
             { 
+                //add a seperator line
+                if (counter == 3)
+                {
+                    // Drawn at Y 10 inside a 10-unit separator row, so the line sits on the row's
+                    // bottom edge.
+                    Line l = new Line();
+                    l.X1 = 0;
+                    l.X2 = 205;
+                    l.Y1 = 10;
+                    l.Y2 = 10;
+                    l.StrokeThickness = 2;
+                    l.Stroke = Brushes.Black;
+                    Grid.SetRow(l, row);
+                    Grid.SetColumnSpan(l, 2);
+                    theGrid.Children.Add(l);
+
+                    counter = 0;
+                    columnCounter = 1;
+                    row++;
+                }
+
                 //add the headings
                  if(columnCounter == 1 && counter == 0)
                 {
@@ -597,26 +618,6 @@ namespace Chart2DControl.Models
                         row++;
                     }
                     continue;
-                }
-                //add a seperator line
-                 else if (counter == 3)
-                {
-                    // Drawn at Y 10 inside a 10-unit separator row, so the line sits on the row's
-                    // bottom edge.
-                    Line l = new Line();
-                    l.X1 = 0;
-                    l.X2 = 205;
-                    l.Y1 = 10;
-                    l.Y2 = 10;
-                    l.StrokeThickness = 2;
-                    l.Stroke = Brushes.Black;
-                    Grid.SetRow(l, row);
-                    Grid.SetColumnSpan(l, 2);
-                    theGrid.Children.Add(l);
-
-                    counter = 0;
-                    columnCounter = 1;
-                    row++;
                 }
             }
             
@@ -750,6 +751,9 @@ namespace Chart2DControl.Models
             {
                 //set print preview to closed
                 Application.Current.Properties[AppArguments.app_printPreviewIsClosed] = true;
+
+                // The package is released here too, so the next preview can register its URI.
+                PackageStore.RemovePackage(new Uri("memorystream://data.xps"));
  
                 m_errorLog.Error("Failed to create Print Preview window: " + ex.Message);
             }
@@ -796,6 +800,7 @@ namespace Chart2DControl.Models
             }
             catch (Exception ex)
             {
+                PackageStore.RemovePackage(new Uri("memorystream://data2.xps"));
                 m_errorLog.Error("Failed to create Print Preview window: " + ex.Message);
             }
         }
@@ -904,10 +909,9 @@ namespace Chart2DControl.Models
             {
             }
             
-            // Clears the print state as well as the preview state, which ends any print that
-            // started from the preview.
-            m_printVisual = null;
-            m_isPrinting = false;
+            // Clears the preview state only: a print started from the preview keeps its visual and
+            // flag for its own tick.
+            m_previewVisual = null;
             m_isPrintPreview = false;
         }
         //Method that scales the visual
@@ -1316,6 +1320,11 @@ namespace Chart2DControl.Models
                 // Does nothing when no source legend has been assigned.
                 foreach (CheckBox cb in m_legend.CheckBoxes)
                 {
+                    // A box unticked on the live chart hides data here too, so the chart is
+                    // refreshed again once the states are copied.
+                    if (cb.IsChecked == false)
+                        isHiddenData = true;
+
                     //data title
                     DataSeries2Y ds = cb.Tag as DataSeries2Y;
                     if (ds != null)
