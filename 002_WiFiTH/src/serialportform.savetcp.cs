@@ -102,8 +102,9 @@ namespace WiFi_TH
       {
       alarm1 = alarm1 | 32;
       }
-      // Fields are channel, mask, maximum, minimum, then the alarm delay sent twice.
-      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax) + "," + (globalclass.tempmin) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
+      // Fields are channel, mask, maximum, minimum (with a decimal point, as in #SC), then the
+      // alarm delay sent twice.
+      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax.ToString().Replace(",",".")) + "," + (globalclass.tempmin.ToString().Replace(",",".")) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
       retryval = 0;
       checktimer.Enabled = true;
       while(checkit<13)
@@ -181,7 +182,7 @@ namespace WiFi_TH
       {
       alarm1 = alarm1 | 32;
       }
-      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax) + "," + (globalclass.tempmin) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
+      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax.ToString().Replace(",",".")) + "," + (globalclass.tempmin.ToString().Replace(",",".")) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
       retryval = 0;
       checktimer.Enabled = true;
       while(checkit<13)
@@ -216,7 +217,7 @@ namespace WiFi_TH
       {
       alarm1 = alarm1 | 32;
       }
-      serialPort1.WriteLine("#AS=" + "2," + alarm1 + "," + (globalclass.tempmax2) + "," + (globalclass.tempmin2) + "," + globalclass.alarmdelay2.ToString() + "," + (globalclass.alarmdelay2.ToString()) + Environment.NewLine);
+      serialPort1.WriteLine("#AS=" + "2," + alarm1 + "," + (globalclass.tempmax2.ToString().Replace(",",".")) + "," + (globalclass.tempmin2.ToString().Replace(",",".")) + "," + globalclass.alarmdelay2.ToString() + "," + (globalclass.alarmdelay2.ToString()) + Environment.NewLine);
       retryval = 0;
       checktimer.Enabled = true;
       while(checkit<13)
@@ -287,7 +288,7 @@ namespace WiFi_TH
       {
       alarm1 = alarm1 | 32;
       }
-      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax) + "," + (globalclass.tempmin) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
+      serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax.ToString().Replace(",",".")) + "," + (globalclass.tempmin.ToString().Replace(",",".")) + "," + globalclass.alarmdelay.ToString() + "," + (globalclass.alarmdelay.ToString()) + Environment.NewLine);
       retryval = 0;
       checktimer.Enabled = true;
       while(checkit<13)
@@ -344,7 +345,7 @@ namespace WiFi_TH
     {
     alarm1 = alarm1 | 32;
     }
-    serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax) + "," + (globalclass.tempmin) + "," + (globalclass.alarmdelay.ToString()) + "," + (globalclass.alarmdelay.ToString()) +  Environment.NewLine);
+    serialPort1.WriteLine("#AS=" + "1," + alarm1 + "," + (globalclass.tempmax.ToString().Replace(",",".")) + "," + (globalclass.tempmin.ToString().Replace(",",".")) + "," + (globalclass.alarmdelay.ToString()) + "," + (globalclass.alarmdelay.ToString()) +  Environment.NewLine);
     retryval = 0;
     checktimer.Enabled = true;
     while(checkit<13)

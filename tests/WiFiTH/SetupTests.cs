@@ -61,8 +61,9 @@ namespace Tests.WiFiTH
         }
 
         /// <summary>
-        /// A dual-channel logger on a comma-decimal locale: its fractional channel-2 limits are
-        /// stored in the humid* columns when it is added, and a replace stores its new second probe.
+        /// A dual-channel logger on a comma-decimal locale: its fractional channel-2 limits reach the
+        /// logger with a decimal point and are stored in the humid* columns when it is added, and a
+        /// replace stores its new second probe.
         /// </summary>
         [Fact]
         public void DualChannelSave_OnCommaLocale_StoresChannel2()
@@ -103,6 +104,7 @@ namespace Tests.WiFiTH
                     W.globalclass.probetype2 = 0;
                 }
                 Assert.Equal("-18.5,-25.5,3", Repo.Scalar(db, "select humidmax || ',' || humidmin || ',' || probetype2 from sensors"));
+                Assert.Contains("#AS=2,17,-18.5,-25.5,", logger.State);
             }
         }
 
