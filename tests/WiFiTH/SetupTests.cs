@@ -86,7 +86,6 @@ namespace Tests.WiFiTH
                 W.globalclass.networkadaptor = "";
                 W.globalclass.tempmax2 = -18.5; W.globalclass.tempmaxalarm2 = 1;
                 W.globalclass.tempmin2 = -25.5; W.globalclass.tempminalarm2 = 1;
-                W.globalclass.probetype = 1;
                 W.globalclass.probetype2 = 2;
                 try
                 {
@@ -100,7 +99,6 @@ namespace Tests.WiFiTH
                 {
                     System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                     dismiss.Dispose();
-                    W.globalclass.probetype = 0;
                     W.globalclass.probetype2 = 0;
                 }
                 Assert.Equal("-18.5,-25.5,3", Repo.Scalar(db, "select humidmax || ',' || humidmin || ',' || probetype2 from sensors"));
